@@ -31,7 +31,7 @@ public class PCI1_43_CTRL : MKY_43_CTRL
         // exits instead of returning.
         if (dev_hndl == new IntPtr(-1))
         {//{{
-            if (MKY_43_CTRL.is_japanese(gui_lang) != 0)
+            if (Module1.is_japanese(gui_lang) != 0)
             {//{{
                 System.Windows.Forms.MessageBox.Show("CU Board を接続できません。");
             }//}}
@@ -39,7 +39,7 @@ public class PCI1_43_CTRL : MKY_43_CTRL
             {//{{
                 System.Windows.Forms.MessageBox.Show("Cannot to connect CU Board");
             }//}}
-            MKY_43_CTRL.exit(1);
+            Module1.exit(1);
         }//}}
     }//}}
 

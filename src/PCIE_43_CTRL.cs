@@ -29,7 +29,7 @@ public class PCIE_43_CTRL : MKY_43_CTRL
         // A failed open shows a message in the GUI language and then exits the process.
         if (dev_hndl == new IntPtr(-1))
         {//{{
-            if (MKY_43_CTRL.is_japanese(gui_lang) != 0)
+            if (Module1.is_japanese(gui_lang) != 0)
             {//{{
                 System.Windows.Forms.MessageBox.Show("CU Board を接続できません。");
             }//}}
@@ -37,7 +37,7 @@ public class PCIE_43_CTRL : MKY_43_CTRL
             {//{{
                 System.Windows.Forms.MessageBox.Show("Cannot to connect CU Board");
             }//}}
-            MKY_43_CTRL.exit(1);
+            Module1.exit(1);
         }//}}
     }//}}
 

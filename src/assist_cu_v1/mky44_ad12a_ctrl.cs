@@ -10,10 +10,6 @@ namespace assist_cu_v1
 /// </summary>
 public  class mky44_ad12a_ctrl : mky44_adxxa_ctrl
 {
-	UInt16 ai_ch0;
-	UInt16 ai_ch1;
-	UInt16 ai_ch2;
-	UInt16 ai_ch3;
 
   //------------------------------
   public override void board_gmm_dec(UInt64 data_in)

@@ -10,8 +10,6 @@ namespace assist_cu_v1
 /// </summary>
 public  class mky44_ad16a_ctrl : mky44_adxxa_ctrl
 {
-	UInt16 ai_ch0;
-	UInt16 ai_ch1;
 
   //------------------------------
   public override void board_gmm_dec(UInt64 data_in)
@@ -121,6 +119,7 @@ public  class mky44_ad16a_ctrl : mky44_adxxa_ctrl
 			sa_name_jpn = "CUB44-AD16A SA";
 			sa_name_eng = "CUB44-AD16A SA";
 			set_max_volt_sel(5);
+			ad_bits = 16;
 
      
       ser0 = new Series();

@@ -9,10 +9,6 @@ namespace assist_cu_v1
 /// </summary>
 public  class mky44_ad16b_ctrl : mky44_adxxa_ctrl
 {
-	UInt16 ai_ch0;
-	UInt16 ai_ch1;
-	UInt16 ai_ch2;
-	UInt16 ai_ch3;
 
   //------------------------------
   public override void board_gmm_dec(UInt64 data_in)
@@ -129,6 +125,7 @@ public  class mky44_ad16b_ctrl : mky44_adxxa_ctrl
 			sa_name_eng = "CUB44-AD16B SA";
 			// The range must be stored before set_chart_max_hndl reads it back.
 			set_max_volt_sel(5);
+			ad_bits = 16;
 
 
       ser0 = new Series();

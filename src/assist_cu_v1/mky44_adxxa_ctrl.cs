@@ -20,15 +20,12 @@ protected string  a_ch3_name;
 
   protected Form  parent ;
 
-  public int a_type_sel;
   /// <summary>
   /// Non-zero flags make chk_mail_all run the matching send or receive check on its next tick.
   /// </summary>
   private int chk_mail_rcv;
   private int chk_mail_snd;
-  private int di_inv;
   public byte do_sa;
-  public byte di_1;
 
 
   public byte err_num;
@@ -40,26 +37,20 @@ protected string  a_ch3_name;
   public byte mail_time_cnt;
   public byte[] mail_header;
   public byte mail_rslt;
-  public byte mky44_d_out;
-  public int mod_sel;
   public byte num_sam;
-  public int peak_cut_sel;
   public int has_dosa;
   public int old_has_dosa;
 
   public byte sa_no;
 
-  public byte s_type;
 
   private  byte seq_num;
   public byte sts1;
   public byte sts2;
-  public int spie;
   public UInt16 time_prd;
   public UInt16 trg_addr;
   public byte trg_bit_msk;
   public byte trg_data;
-  public int trg_sel;  
    
   //------------------------------
   public abstract void board_gmm_dec(UInt64 data_in);
@@ -275,6 +266,60 @@ protected string  a_ch3_name;
 			}  
 
 }
+
+  //------------------------------
+  public unsafe UInt16 mail_sts_rd_snd()
+  //------------------------------
+
+  {
+    byte* snd_buff = stackalloc byte[8];
+    sts_get_by_mail(snd_buff);
+    // One 8-byte unit to the form's station; 0 tells the caller the send was accepted.
+    return (UInt16)(mky_43_ctrl_obj.snd_mail(snd_buff, 1, sa_no) != 0 ? 0 : 1);
+  }
+
+  //------------------------------
+  public unsafe void chk_mail_snd_fn()
+  //------------------------------
+
+  {
+    UInt16 snd_ctl, mail_err;
+    // The send is over once the send bit 0x4000 of the send control (0x346) has dropped.
+    mky_43_ctrl_obj.rd_word(0x346, &snd_ctl);
+    if((snd_ctl & 0x4000) != 0) return;
+    chk_mail_snd = 0;
+    mky_43_ctrl_obj.rd_word(0x344, &mail_err);
+    mail_err &= 0x3f;
+    if(mail_err != 0)
+    {
+      Module1.msg_err_disp(mail_err);
+      mky_43_ctrl_obj.rst_mail_error_code();
+    }
+    else
+    {
+      // Receive buffer 0 is enabled for the reply.
+      mky_43_ctrl_obj.set_mail_rx_b0(0x4000);
+      chk_mail_rcv = 1;
+    }
+  }
+
+  //------------------------------
+  public unsafe void chk_mail_rcv_fn()
+  //------------------------------
+
+  {
+    UInt16 rcv_ctl;
+    byte* rcv_buff = stackalloc byte[256];
+    // Bit 0x8000 of the receive buffer 0 control (0x348) tells that the reply is in.
+    mky_43_ctrl_obj.rd_word(0x348, &rcv_ctl);
+    if((rcv_ctl & 0x8000) == 0) return;
+    chk_mail_rcv = 0;
+    mky_43_ctrl_obj.rd_mail_b0(rcv_buff);
+    mail_res_dec(rcv_buff);
+    mail_set_all();
+    mky_43_ctrl_obj.mail_rcv0_clr();
+    ((mky43_set_1)parent).mail_buf_load_sts();
+  }
 
   //------------------------------
   public override void wr_d_out_to_slv( UInt64 out_val )

@@ -37,7 +37,7 @@ namespace assist_cu_v1
 
 		private byte sa_no;
 
-		private byte do_sa;
+		public byte do_sa;
 
 		private MKY_43_CTRL mky_43_ctrl_obj;
 
@@ -884,6 +884,7 @@ namespace assist_cu_v1
 			// state.
 			if ((mky43_set_.MFR_reg >> (int)this.do_sa & 1UL) == 0UL)
 			{
+				this.has_dosa = 0;
 				if (this.old_has_dosa != this.has_dosa)
 				{
 					for (int j = 0; j <= 3; j++)
@@ -897,7 +898,6 @@ namespace assist_cu_v1
 					this.ch0_val_label.Text = "0";
 					this.ch1_val_label.Text = "0";
 				}
-				this.has_dosa = 0;
 			}
 			else
 			{

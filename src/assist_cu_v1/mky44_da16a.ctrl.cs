@@ -1,0 +1,122 @@
+using System;
+using System.ComponentModel;
+using System.Windows.Forms;
+
+namespace assist_cu_v1
+{
+	public partial class mky44_da16a
+	{
+		/// <summary>
+		/// Opens the form for the DA16A at sa_no and, like the analog forms, blocks until its
+		/// status reply has come in.
+		/// </summary>
+		public mky44_da16a(byte sa_no, MKY_43_CTRL mky_43_ctrl_obj, Form parent_in, byte gui_lang_in)
+		{
+			this.InitializeComponent();
+			this.resources = new ComponentResourceManager(typeof(mky44_da16a));
+			this.sa_no = sa_no;
+			this.mky_43_ctrl_obj = mky_43_ctrl_obj;
+			this.parent = parent_in;
+			this.label_out_val = new int[4];
+			this.pic_d_in = new PictureBox[] { this.pictureBox00, this.pictureBox01, this.pictureBox02, this.pictureBox03 };
+			this.pic_d_out = new PictureBox[] { this.pictureInp00, this.pictureInp01, this.pictureInp02, this.pictureInp03 };
+			foreach (PictureBox pic in this.pic_d_out)
+			{
+				pic.Click += new EventHandler(this.check_box_click);
+			}
+			if (gui_lang_in == 0)
+			{
+				this.set_japanese();
+			}
+			else
+			{
+				this.set_english();
+			}
+			this.set_sa_no();
+			// The form opens with its outputs shown as present.
+			this.has_dosa = 1;
+			this.old_has_dosa = 1;
+			this.mail_time_cnt = 20;
+			while (this.mail_rslt != 'A' && this.mail_rslt != 'M')
+			{
+				this.chk_mail_all();
+			}
+		}
+
+		public void mky44_val_updt()
+		{
+			this.pol_sel_updt();
+			this.di_inv_updt();
+			this.sns_updt();
+			this.vol_sel_updt();
+			this.do_clr_updt();
+			this.uni_bi_set();
+			this.val_label_updt();
+			this.updt_val();
+			this.set_input(this.di_1);
+			this.set_do_sa();
+			this.spie_updt();
+			this.spied_updt();
+			this.sn_label.Text = "SN " + Convert.ToString(this.seq_num);
+		}
+
+		/// <summary>
+		/// Sends the status request to the station; 0 means the send was accepted.
+		/// </summary>
+		public unsafe ushort mail_sts_rd_snd()
+		{
+			byte* snd_buff = stackalloc byte[8];
+			this.sts_get_by_mail(snd_buff);
+			return (ushort)(this.mky_43_ctrl_obj.snd_mail(snd_buff, 1, this.sa_no) != 0 ? 0 : 1);
+		}
+
+		/// <summary>
+		/// Called on the main window's timer: repeats the status request every 21st call until a
+		/// reply has come in, then runs the send and receive checks that are armed.
+		/// </summary>
+		public unsafe void chk_mail_all()
+		{
+			ushort reg = 0;
+			if (this.mail_rslt != 'A' && this.mail_rslt != 'M')
+			{
+				if (this.mail_time_cnt < 20)
+				{
+					this.mail_time_cnt++;
+				}
+				else
+				{
+					this.rfsh_mail_data();
+					this.mail_time_cnt = 0;
+				}
+			}
+			// The send is over once the send bit 0x4000 of the send control (0x346) has dropped.
+			if (this.chk_mail_snd != 0 && this.mky_43_ctrl_obj.rd_word(0x346, &reg) != 0 && (reg & 0x4000) == 0)
+			{
+				this.chk_mail_snd = 0;
+				this.mky_43_ctrl_obj.rd_word(0x344, &reg);
+				reg &= 0x3f;
+				if (reg != 0)
+				{
+					Module1.msg_err_disp(reg);
+					this.mky_43_ctrl_obj.rst_mail_error_code();
+				}
+				else
+				{
+					this.mky_43_ctrl_obj.set_mail_rx_b0(0x4000);
+					this.chk_mail_rcv = 1;
+				}
+			}
+			// Bit 0x8000 of the receive buffer 0 control (0x348) tells that the reply is in.
+			if (this.chk_mail_rcv != 0 && this.mky_43_ctrl_obj.rd_word(0x348, &reg) != 0 && (reg & 0x8000) != 0)
+			{
+				byte* rcv_buff = stackalloc byte[256];
+				this.chk_mail_rcv = 0;
+				this.mky_43_ctrl_obj.rd_mail_b0(rcv_buff);
+				this.mail_res_dec(rcv_buff);
+				this.set_do_sa();
+				this.mky_43_ctrl_obj.mail_rcv0_clr();
+				((mky43_set_1)this.parent).mail_buf_load_sts();
+			}
+		}
+	}
+}
