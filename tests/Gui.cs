@@ -79,3 +79,57 @@ static class Gui
 		return owner.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).Invoke(owner, args);
 	}
 }
+
+// Base of the GUI tests: answers every modal dialog and closes the forms left open.
+public abstract class GuiTest : IDisposable
+{
+	internal readonly Dialogs dialogs = new Dialogs();
+
+	public void Dispose()
+	{
+		foreach (Form form in Application.OpenForms.Cast<Form>().ToArray())
+		{
+			form.Close();
+		}
+		dialogs.Dispose();
+	}
+}
+
+// The main window on a CUB board on the stand-in.
+static class Window
+{
+	/// <summary>Shows the main window on these stations and presses Start (own SA 0, width 2).</summary>
+	public static assist_cu_v1.mky43_set_1 started(uint lang, params string[] stations)
+	{
+		MKY_43_CTRL.gui_lang = lang;
+		Device.stations(stations);
+		assist_cu_v1.mky43_set_1 main = new assist_cu_v1.mky43_set_1(Device.open("CUB"), 0);
+		main.Show();
+		button(main, 0).PerformClick();
+		Gui.wait_until(() => main.MFR_reg != 0);
+		return main;
+	}
+
+	/// <summary>Start, Start GMM, Stop, Help, Version.</summary>
+	public static Button button(Form main, int index)
+	{
+		return main.Controls.OfType<Button>().ElementAt(index);
+	}
+
+	public static MKY_43_CTRL board(Form main)
+	{
+		return Gui.field<MKY_43_CTRL>(main, "mky_43_ctrl_obj");
+	}
+
+	public static Form form(Form main, int sa)
+	{
+		return Gui.field<Form[]>(main, "brd_form")[sa];
+	}
+
+	/// <summary>Runs the main window's timer until it has read the network once more.</summary>
+	public static void tick(Form main)
+	{
+		System.Windows.Forms.Timer timer = Gui.field<System.Windows.Forms.Timer>(main, "timer1");
+		Gui.call(main, "timer1_Tick", timer, EventArgs.Empty);
+	}
+}

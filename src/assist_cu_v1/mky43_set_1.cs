@@ -15,7 +15,7 @@ public class mky43_set_1 : Form
 	public byte[] board_type = new byte[64];
 	public Label[] pic_sap = new Label[64];
 	public ulong MFR_reg;
-	public int own_rng = 1;
+	public int own_rng = 2;
 	public int sel_SA_NO;
 
 	private MKY_43_CTRL mky_43_ctrl_obj;
@@ -46,9 +46,8 @@ public class mky43_set_1 : Form
 		brd_menu = new ContextMenuStrip();
 		for (int i = 0; i < brd_name.Length; i++)
 		{
-			brd_menu.Items.Add(brd_name[i]).Tag = i;
+			brd_menu.Items.Add(brd_name[i], null, brd_menu_click).Tag = i;
 		}
-		brd_menu.ItemClicked += new ToolStripItemClickedEventHandler(brd_menu_click);
 		for (int sa = 0; sa < 64; sa++)
 		{
 			board_type[sa] = 0xFF;
@@ -143,9 +142,9 @@ public class mky43_set_1 : Form
 		}
 	}
 
-	private void brd_menu_click(object sender, ToolStripItemClickedEventArgs e)
+	private void brd_menu_click(object sender, EventArgs e)
 	{
-		sel_brd_type((byte)(int)brd_menu.Tag, (byte)(int)e.ClickedItem.Tag);
+		sel_brd_type((byte)(int)brd_menu.Tag, (byte)(int)((ToolStripItem)sender).Tag);
 	}
 
 	/// <summary>
