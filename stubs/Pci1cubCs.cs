@@ -1,10 +1,8 @@
+// Stand-in for the board maker's C# binding of its PCI1 driver: the entries that PCI1_43_CTRL calls,
+// on the device stand-in library (stubs/cub_device.c).
 using System;
 using System.Runtime.InteropServices;
 
-/// <summary>
-/// Stand-in for the board maker's C# binding of its PCI1 driver: the entries that PCI1_43_CTRL calls,
-/// on the device stand-in library (stubs/cub_device.c).
-/// </summary>
 public static class Pci1cubCs
 {
 	[DllImport("cub_device")] public static extern IntPtr PCI1_CubOpenHandle(int id);

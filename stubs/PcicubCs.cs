@@ -1,10 +1,8 @@
+// Stand-in for the board maker's C# binding of its PCIE driver: the entries that PCIE_43_CTRL calls,
+// on the device stand-in library (stubs/cub_device.c).
 using System;
 using System.Runtime.InteropServices;
 
-/// <summary>
-/// Stand-in for the board maker's C# binding of its PCIE driver: the entries that PCIE_43_CTRL calls,
-/// on the device stand-in library (stubs/cub_device.c).
-/// </summary>
 public static class PcicubCs
 {
 	[DllImport("cub_device")] public static extern IntPtr PCIE_CubOpenHandle(int id);

@@ -106,18 +106,12 @@ public class mky44_adxxa : Form
 
 		sts_group_box = new GroupBox();
 		sts_group_box.SetBounds(420, 150, 210, 270);
-		pol_sel_label = add_label(sts_group_box, 10, 18, 190);
-		pol_sel_text = add_text(sts_group_box, 36);
-		mod_sel_label = add_label(sts_group_box, 10, 58, 190);
-		mod_sel_text = add_text(sts_group_box, 76);
-		pc_sel_label = add_label(sts_group_box, 10, 98, 190);
-		pc_sel_text = add_text(sts_group_box, 116);
-		trg_sel_label = add_label(sts_group_box, 10, 138, 190);
-		trg_sel_text = add_text(sts_group_box, 156);
-		setype_label = add_label(sts_group_box, 10, 178, 190);
-		setype_text = add_text(sts_group_box, 196);
-		di_inv_label = add_label(sts_group_box, 10, 218, 190);
-		din_inv_text = add_text(sts_group_box, 236);
+		add_sts_row(0, out pol_sel_label, out pol_sel_text);
+		add_sts_row(1, out mod_sel_label, out mod_sel_text);
+		add_sts_row(2, out pc_sel_label, out pc_sel_text);
+		add_sts_row(3, out trg_sel_label, out trg_sel_text);
+		add_sts_row(4, out setype_label, out setype_text);
+		add_sts_row(5, out di_inv_label, out din_inv_text);
 		Controls.Add(sts_group_box);
 		set_output_lamps();
 	}
@@ -130,13 +124,13 @@ public class mky44_adxxa : Form
 		return label;
 	}
 
-	private static TextBox add_text(Control owner, int y)
+	private void add_sts_row(int row, out Label label, out TextBox text)
 	{
-		TextBox text = new TextBox();
+		label = add_label(sts_group_box, 10, 18 + 40 * row, 190);
+		text = new TextBox();
 		text.ReadOnly = true;
-		text.SetBounds(10, y, 190, 20);
-		owner.Controls.Add(text);
-		return text;
+		text.SetBounds(10, 36 + 40 * row, 190, 20);
+		sts_group_box.Controls.Add(text);
 	}
 
 	/// <summary>
