@@ -201,6 +201,45 @@ public class mky43_set_1 : Form
 	}
 
 	/// <summary>
+	/// For a board form's status request: -1 while the send bit 0x4000 of the send control (0x346)
+	/// is up; then 0 with receive buffer 0 enabled for the reply, or 1 once the send error has been
+	/// shown and reset.
+	/// </summary>
+	public unsafe int mail_snd_chk()
+	{
+		ushort reg = 0;
+		mky_43_ctrl_obj.rd_word(0x346, &reg);
+		if ((reg & 0x4000) != 0)
+			return -1;
+		mky_43_ctrl_obj.rd_word(0x344, &reg);
+		reg &= 0x3F;
+		if (reg == 0)
+		{
+			mky_43_ctrl_obj.set_mail_rx_b0(0x4000);
+			return 0;
+		}
+		Module1.msg_err_disp(reg);
+		mky_43_ctrl_obj.rst_mail_error_code();
+		return 1;
+	}
+
+	/// <summary>
+	/// Once receive buffer 0 holds the reply (bit 0x8000 of 0x348): reads it into rcv_buff, clears
+	/// the receive status, restores the buffer kept by mail_buf_save_sts and returns 1; else 0.
+	/// </summary>
+	public unsafe int mail_rcv_chk(byte* rcv_buff)
+	{
+		ushort reg = 0;
+		mky_43_ctrl_obj.rd_word(0x348, &reg);
+		if ((reg & 0x8000) == 0)
+			return 0;
+		mky_43_ctrl_obj.rd_mail_b0(rcv_buff);
+		mky_43_ctrl_obj.mail_rcv0_clr();
+		mail_buf_load_sts();
+		return 1;
+	}
+
+	/// <summary>
 	/// Reads MFR and the final station into the map, and each open board form's station memory
 	/// into its decoder.
 	/// </summary>

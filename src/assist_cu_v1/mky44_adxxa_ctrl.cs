@@ -279,28 +279,15 @@ protected string  a_ch3_name;
   }
 
   //------------------------------
-  public unsafe void chk_mail_snd_fn()
+  public void chk_mail_snd_fn()
   //------------------------------
 
   {
-    UInt16 snd_ctl, mail_err;
-    // The send is over once the send bit 0x4000 of the send control (0x346) has dropped.
-    mky_43_ctrl_obj.rd_word(0x346, &snd_ctl);
-    if((snd_ctl & 0x4000) != 0) return;
+    int rslt = ((mky43_set_1)parent).mail_snd_chk();
+    if(rslt < 0) return;
     chk_mail_snd = 0;
-    mky_43_ctrl_obj.rd_word(0x344, &mail_err);
-    mail_err &= 0x3f;
-    if(mail_err != 0)
-    {
-      Module1.msg_err_disp(mail_err);
-      mky_43_ctrl_obj.rst_mail_error_code();
-    }
-    else
-    {
-      // Receive buffer 0 is enabled for the reply.
-      mky_43_ctrl_obj.set_mail_rx_b0(0x4000);
-      chk_mail_rcv = 1;
-    }
+    // The reply is awaited only after a send without error.
+    if(rslt == 0) chk_mail_rcv = 1;
   }
 
   //------------------------------
@@ -308,17 +295,11 @@ protected string  a_ch3_name;
   //------------------------------
 
   {
-    UInt16 rcv_ctl;
     byte* rcv_buff = stackalloc byte[256];
-    // Bit 0x8000 of the receive buffer 0 control (0x348) tells that the reply is in.
-    mky_43_ctrl_obj.rd_word(0x348, &rcv_ctl);
-    if((rcv_ctl & 0x8000) == 0) return;
+    if(((mky43_set_1)parent).mail_rcv_chk(rcv_buff) == 0) return;
     chk_mail_rcv = 0;
-    mky_43_ctrl_obj.rd_mail_b0(rcv_buff);
     mail_res_dec(rcv_buff);
     mail_set_all();
-    mky_43_ctrl_obj.mail_rcv0_clr();
-    ((mky43_set_1)parent).mail_buf_load_sts();
   }
 
   //------------------------------

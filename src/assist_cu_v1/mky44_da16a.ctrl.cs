@@ -76,7 +76,8 @@ namespace assist_cu_v1
 		/// </summary>
 		public unsafe void chk_mail_all()
 		{
-			ushort reg = 0;
+			mky43_set_1 main = (mky43_set_1)this.parent;
+			byte* rcv_buff = stackalloc byte[256];
 			if (this.mail_rslt != 'A' && this.mail_rslt != 'M')
 			{
 				if (this.mail_time_cnt < 20)
@@ -89,33 +90,21 @@ namespace assist_cu_v1
 					this.mail_time_cnt = 0;
 				}
 			}
-			// The send is over once the send bit 0x4000 of the send control (0x346) has dropped.
-			if (this.chk_mail_snd != 0 && this.mky_43_ctrl_obj.rd_word(0x346, &reg) != 0 && (reg & 0x4000) == 0)
+			if (this.chk_mail_snd != 0)
 			{
-				this.chk_mail_snd = 0;
-				this.mky_43_ctrl_obj.rd_word(0x344, &reg);
-				reg &= 0x3f;
-				if (reg != 0)
+				int rslt = main.mail_snd_chk();
+				if (rslt >= 0)
 				{
-					Module1.msg_err_disp(reg);
-					this.mky_43_ctrl_obj.rst_mail_error_code();
-				}
-				else
-				{
-					this.mky_43_ctrl_obj.set_mail_rx_b0(0x4000);
-					this.chk_mail_rcv = 1;
+					this.chk_mail_snd = 0;
+					// The reply is awaited only after a send without error.
+					this.chk_mail_rcv = rslt == 0 ? 1 : 0;
 				}
 			}
-			// Bit 0x8000 of the receive buffer 0 control (0x348) tells that the reply is in.
-			if (this.chk_mail_rcv != 0 && this.mky_43_ctrl_obj.rd_word(0x348, &reg) != 0 && (reg & 0x8000) != 0)
+			if (this.chk_mail_rcv != 0 && main.mail_rcv_chk(rcv_buff) != 0)
 			{
-				byte* rcv_buff = stackalloc byte[256];
 				this.chk_mail_rcv = 0;
-				this.mky_43_ctrl_obj.rd_mail_b0(rcv_buff);
 				this.mail_res_dec(rcv_buff);
 				this.set_do_sa();
-				this.mky_43_ctrl_obj.mail_rcv0_clr();
-				((mky43_set_1)this.parent).mail_buf_load_sts();
 			}
 		}
 	}
