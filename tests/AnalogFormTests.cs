@@ -31,12 +31,14 @@ public unsafe class AnalogFormTests : GuiTest
 		Assert.Equal(0, Device.word(Window.board(main), 0x348));
 	}
 
-	[Fact]
-	public void Reply_of_another_board_type_warns_clears_the_station_and_closes_the_form()
+	[Theory]
+	[InlineData("2 DA16A 1 0", "Wrong type Selected board.")]
+	[InlineData("3 AD16A 1 0", "送信先のCUnet ステーションが存在しなかった")]
+	public void Reply_of_another_board_type_or_none_warns_once_clears_the_station_and_closes_the_form(string station, string warning)
 	{
-		mky43_set_1 main = Window.started(1, "2 DA16A 1 0");
+		mky43_set_1 main = Window.started(1, station);
 		main.sel_brd_type(2, 1);
-		Assert.Contains(dialogs.texts, text => text.Contains("Wrong type Selected board."));
+		Assert.Single(dialogs.texts, text => text.Contains(warning));
 		Assert.Equal(0xFF, main.board_type[2]);
 		Assert.Equal("", main.pic_sap[2].Text);
 		Assert.Null(Window.form(main, 2));

@@ -29,17 +29,18 @@ public class DA16AFormTests : GuiTest
 	}
 
 	[Theory]
-	[InlineData("DA16A", true)]
-	[InlineData("AD16A", false)]
-	public void Form_opens_only_on_a_DA16A_reply(string type, bool opens)
+	[InlineData("3 DA16A 1 0", true, "Wrong type Selected board.")]
+	[InlineData("3 AD16A 1 0", false, "Wrong type Selected board.")]
+	[InlineData("2 DA16A 1 0", false, "送信先のCUnet ステーションが存在しなかった")]
+	public void Form_opens_only_on_a_DA16A_reply(string station, bool opens, string warning)
 	{
-		mky43_set_1 main = Window.started(1, "3 " + type + " 1 0");
+		mky43_set_1 main = Window.started(1, station);
 		main.sel_brd_type(3, 3);
 		Form form = Window.form(main, 3);
 		Assert.Equal(opens, form != null && form.Visible);
 		Assert.Equal(opens ? 3 : 0xFF, main.board_type[3]);
 		Assert.Equal(opens ? "DA16A" : "", main.pic_sap[3].Text);
-		Assert.Equal(!opens, dialogs.texts.Any(t => t.Contains("Wrong type Selected board.")));
+		Assert.Equal(opens ? 0 : 1, dialogs.texts.Count(t => t.Contains(warning)));
 	}
 
 	[Fact]

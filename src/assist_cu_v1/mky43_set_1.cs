@@ -170,7 +170,7 @@ public class mky43_set_1 : Form
 			form = new mky44_ad16b_ctrl(sa, mky_43_ctrl_obj, this, lang);
 		else
 			form = new mky44_da16a(sa, mky_43_ctrl_obj, this, lang);
-		// A form whose station answered with another board type has closed itself.
+		// A form whose station answered with another board type, or not at all, has closed itself.
 		if (form.IsDisposed)
 			return;
 		brd_form[sa] = form;

@@ -90,6 +90,7 @@ protected string  a_ch3_name;
 			else
 				new_sel_wind = new sel_form("ASSIST-CU", "Wrong type Selected board.", "YES", "NO", 1);
 			new_sel_wind.ShowDialog();
+			new_sel_wind.Dispose();
 			
 				io_parent.mail_buf_load_sts();
 		    io_parent.board_type[sa_no] = 0xff;
@@ -441,16 +442,26 @@ protected string  a_ch3_name;
 	a_ch3_name = "a_ch3";
     
     
-    // This blocks the constructor until mail_rslt becomes 'A' or 'M'. If the board never answers
-    // that way, the constructor never returns.
-    while(mail_rslt != 'A' && mail_rslt != 'M')
+    // This blocks the constructor until mail_rslt becomes 'A' or 'M', a round at the pace of the
+    // main window's timer, for at most the 21 rounds of one status request. A station that has not
+    // answered by then is cleared and the form closes, as on a reply of another board type.
+    int wait_cnt = 0;
+    while(mail_rslt != 'A' && mail_rslt != 'M' && wait_cnt++ < 21)
 
     
     {
     	chk_mail_all();
-
+    	System.Threading.Thread.Sleep(100);
     
     }   
+    if(mail_rslt != 'A' && mail_rslt != 'M')
+    {
+    	mky43_set_1 io_parent = (mky43_set_1)parent;
+    	io_parent.mail_buf_load_sts();
+    	io_parent.board_type[sa_no] = 0xff;
+    	io_parent.pic_sap[sa_no].Text = "";
+    	Close();
+    }
     
 
 	

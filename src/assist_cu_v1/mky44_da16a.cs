@@ -628,6 +628,7 @@ namespace assist_cu_v1
 					sel_form = new sel_form("ASSIST-CU", "Wrong type Selected board.", "YES", "NO", 1);
 					sel_form.ShowDialog();
 				}
+				sel_form.Dispose();
 				mky43_set_.mail_buf_load_sts();
 				mky43_set_.board_type[(int)this.sa_no] = byte.MaxValue;
 				mky43_set_.pic_sap[(int)this.sa_no].Text = "";
@@ -646,6 +647,7 @@ namespace assist_cu_v1
 					sel_form = new sel_form("ASSIST-CU", "Wrong type Selected board.", "YES", "NO", 1);
 					sel_form.ShowDialog();
 				}
+				sel_form.Dispose();
 				mky43_set_.mail_buf_load_sts();
 				mky43_set_.board_type[(int)this.sa_no] = byte.MaxValue;
 				mky43_set_.pic_sap[(int)this.sa_no].Text = "";

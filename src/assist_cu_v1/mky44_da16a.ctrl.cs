@@ -8,7 +8,7 @@ namespace assist_cu_v1
 	{
 		/// <summary>
 		/// Opens the form for the DA16A at sa_no and, like the analog forms, blocks until its
-		/// status reply has come in.
+		/// status reply has come in, or closes it when none comes.
 		/// </summary>
 		public mky44_da16a(byte sa_no, MKY_43_CTRL mky_43_ctrl_obj, Form parent_in, byte gui_lang_in)
 		{
@@ -37,9 +37,21 @@ namespace assist_cu_v1
 			this.has_dosa = 1;
 			this.old_has_dosa = 1;
 			this.mail_time_cnt = 20;
-			while (this.mail_rslt != 'A' && this.mail_rslt != 'M')
+			// A round at the pace of the main window's timer, for at most the 21 rounds of one status
+			// request; a station that has not answered by then is cleared and the form closes.
+			int wait_cnt = 0;
+			while (this.mail_rslt != 'A' && this.mail_rslt != 'M' && wait_cnt++ < 21)
 			{
 				this.chk_mail_all();
+				System.Threading.Thread.Sleep(100);
+			}
+			if (this.mail_rslt != 'A' && this.mail_rslt != 'M')
+			{
+				mky43_set_1 main = (mky43_set_1)this.parent;
+				main.mail_buf_load_sts();
+				main.board_type[(int)this.sa_no] = byte.MaxValue;
+				main.pic_sap[(int)this.sa_no].Text = "";
+				base.Close();
 			}
 		}
 
