@@ -6,18 +6,18 @@ public class CUB_43_CTRL : MKY_43_CTRL
 	private unsafe static void *dev_hndl;
 	public unsafe CUB_43_CTRL()
 	{
-		int num = 0;
+		int constructed = 0;
 		try
 		{
 			board_msg = "ASSIST-CU for CU-43USB Board ID = ";
 			dev_hndl = null;
-			num = 1;
+			constructed = 1;
 		}
 		finally
 		{
-			// num is still 0 only if an assignment above threw, and then the base is disposed
-			// before the exception leaves.
-			if (num == 0)
+			// constructed is still 0 only if an assignment above threw, and then the base is
+			// disposed before the exception leaves.
+			if (constructed == 0)
 			{
 				base.Dispose(true);
 			}
@@ -431,7 +431,7 @@ public class CUB_43_CTRL : MKY_43_CTRL
 		return num;
 	}
 
-	private void fw()
+	private void free_res()
 	{
 	}
 
@@ -442,7 +442,7 @@ public class CUB_43_CTRL : MKY_43_CTRL
 		{
 			try
 			{
-				fw();
+				free_res();
 			}
 			finally
 			{

@@ -9,14 +9,14 @@ public class NFS_43_CTRL : MKY_43_CTRL {
 public unsafe NFS_43_CTRL() {
     // The flag is set only after the body finishes. If an assignment throws, the finally block
     // disposes the base object before the exception propagates.
-    bool deconstructing_4 = false;
+    bool constructed = false;
     try {
      dev_hndl = (void*) 0 ;
 board_msg = "ASSIST-CU for CUB-43USB-NFS Board ID = ";
-deconstructing_4 = true;
+constructed = true;
 }
 finally {
-if (!deconstructing_4)
+if (!constructed)
  {
 base.Dispose(true);
 }
@@ -443,13 +443,13 @@ functionReturnValue = result_1 ;
 return functionReturnValue ;
 }
 /// <summary>
-/// Only a disposing call (A_0 true) runs fx; both paths hand on to the base Dispose.
+/// Only a disposing call runs free_res; both paths hand on to the base Dispose.
 /// </summary>
-protected override void Dispose ([MarshalAs(UnmanagedType.U1)]Boolean A_0) {
-if (A_0)
+protected override void Dispose ([MarshalAs(UnmanagedType.U1)]Boolean disposing) {
+if (disposing)
  {
 try {
-fx ();
+free_res ();
 }
 finally {
 base.Dispose (true);
@@ -459,6 +459,6 @@ base.Dispose (true);
 base.Dispose (false);
 }
 }
-private void fx () {
+private void free_res () {
 }
 }

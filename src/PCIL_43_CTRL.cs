@@ -21,16 +21,16 @@ public class PCIL_43_CTRL : MKY_43_CTRL
     {
         // If the assignments below throw, the finally block disposes the base before the exception
         // leaves the constructor.
-        bool flag = false;
+        bool constructed = false;
         try
         {
             PCIL_43_CTRL.dev_hndl = null;
             this.board_msg = "ASSIST-CU for CUB-43PCI-LP Board ID = ";
-            flag = true;
+            constructed = true;
         }
         finally
         {
-            if (!flag)
+            if (!constructed)
             {
                 base.Dispose(true);
             }
@@ -604,21 +604,21 @@ public class PCIL_43_CTRL : MKY_43_CTRL
         return num2;
     }
 
-    private void gd()
+    private void free_res()
     {
     }
 
     /// <summary>
-    /// The base is disposed in the finally block, so it happens even if gd throws.
+    /// The base is disposed in the finally block, so it happens even if free_res throws.
     /// </summary>
     [HandleProcessCorruptedStateExceptions]
-    protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+    protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
     {
-        if (A_0)
+        if (disposing)
         {
             try
             {
-                this.gd();
+                this.free_res();
             }
             finally
             {

@@ -3,14 +3,14 @@ using System.Runtime.InteropServices;
 public class RAM_TEST_CTRL : MKY_43_CTRL {
     private static unsafe void* dev_hndl;
 public unsafe RAM_TEST_CTRL() {
-    bool deconstructing_0 = false;
+    bool constructed = false;
     try {
   dev_hndl =  (void*) 0 ;
 board_msg = "ASSIST-CU for TEST Board ID = ";
-deconstructing_0 = true;
+constructed = true;
 }
 finally {
-if (!deconstructing_0)
+if (!constructed)
  {
 base.Dispose(true);
 }
@@ -83,11 +83,11 @@ public override unsafe int close_hndl () {
  dev_hndl = (void*) 0 ;
 return 1 ;
 }
-protected override void Dispose ([MarshalAs(UnmanagedType.U1)]Boolean A_0) {
-if (A_0)
+protected override void Dispose ([MarshalAs(UnmanagedType.U1)]Boolean disposing) {
+if (disposing)
  {
 try {
-fy ();
+free_res ();
 }
 finally {
 base.Dispose (true);
@@ -97,6 +97,6 @@ base.Dispose (true);
 base.Dispose (false);
 }
 }
-private void fy () {
+private void free_res () {
 }
 }

@@ -165,11 +165,11 @@ public  class mky44_ad16a_ctrl : mky44_adxxa_ctrl
   private void free_res(){}
 
   [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
-  protected override  void  Dispose(  	[System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool  A_0 )  
+  protected override  void  Dispose(  	[System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool  disposing )  
   {
 
 
-    if (A_0)
+    if (disposing)
     {
       try
       {

@@ -491,11 +491,11 @@ protected string  a_ch3_name;
   private void free_res(){}
 
   [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
-  protected override  void  Dispose(  	[System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool  A_0 )  
+  protected override  void  Dispose(  	[System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool  disposing )  
   {
 
 
-    if (A_0)
+    if (disposing)
     {
       try
       {

@@ -938,15 +938,11 @@ namespace assist_cu_v1
 			return result;
 		}
 
-		private void fp()
+		private void free_res()
 		{
 			if (this.components != null)
 			{
-				IContainer components = this.components;
-				if (components != null)
-				{
-					components.Dispose();
-				}
+				this.components.Dispose();
 			}
 		}
 
@@ -1895,13 +1891,13 @@ namespace assist_cu_v1
 		/// even if that throws.
 		/// </summary>
 		[HandleProcessCorruptedStateExceptions]
-		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
-			if (A_0)
+			if (disposing)
 			{
 				try
 				{
-					this.fp();
+					this.free_res();
 				}
 				finally
 				{
