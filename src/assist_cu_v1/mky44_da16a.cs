@@ -280,20 +280,20 @@ namespace assist_cu_v1
 		/// </summary>
 		public void updt_ch0_val()
 		{
-			ushort num;
-			double num2;
+			ushort code;
+			double volts;
 			if (this.pol_sel == 0)
 			{
 				if (this.ch0_scr_bar.Value >= 65536)
 				{
-					num = 65535;
+					code = 65535;
 				}
 				else
 				{
-					num = (ushort)this.ch0_scr_bar.Value;
+					code = (ushort)this.ch0_scr_bar.Value;
 				}
-				this.ao_ch0 = num;
-				num2 = (double)num / 65536.0 * (double)this.max_val;
+				this.ao_ch0 = code;
+				volts = code / 65536.0 * this.max_val;
 			}
 			else
 			{
@@ -301,49 +301,49 @@ namespace assist_cu_v1
 				// pinned to full scale; a cast of 32768 or more to short would become negative.
 				if (this.ch0_scr_bar.Value >= 32512)
 				{
-					num = 32767;
+					code = 32767;
 				}
 				else
 				{
-					num = (ushort)this.ch0_scr_bar.Value;
+					code = (ushort)this.ch0_scr_bar.Value;
 				}
-				this.ao_ch0 = num;
-				num2 = (double)(short)num / 32768.0 * (double)this.max_val;
+				this.ao_ch0 = code;
+				volts = (short)code / 32768.0 * this.max_val;
 			}
-			this.ch0_val_label.Text = Convert.ToString(Module1.round(num2 * 10.0) / 10.0);
+			this.ch0_val_label.Text = Convert.ToString(Module1.round(volts * 10.0) / 10.0);
 		}
 
 		public void updt_ch1_val()
 		{
-			ushort num;
-			double num2;
+			ushort code;
+			double volts;
 			if (this.pol_sel == 0)
 			{
 				if (this.ch1_scr_bar.Value >= 65536)
 				{
-					num = 65535;
+					code = 65535;
 				}
 				else
 				{
-					num = (ushort)this.ch1_scr_bar.Value;
+					code = (ushort)this.ch1_scr_bar.Value;
 				}
-				this.ao_ch1 = num;
-				num2 = (double)num / 65536.0 * (double)this.max_val;
+				this.ao_ch1 = code;
+				volts = code / 65536.0 * this.max_val;
 			}
 			else
 			{
 				if (this.ch1_scr_bar.Value >= 32512)
 				{
-					num = 32767;
+					code = 32767;
 				}
 				else
 				{
-					num = (ushort)this.ch1_scr_bar.Value;
+					code = (ushort)this.ch1_scr_bar.Value;
 				}
-				this.ao_ch1 = num;
-				num2 = (double)(short)num / 32768.0 * (double)this.max_val;
+				this.ao_ch1 = code;
+				volts = (short)code / 32768.0 * this.max_val;
 			}
-			this.ch1_val_label.Text = Convert.ToString(Module1.round(num2 * 10.0) / 10.0);
+			this.ch1_val_label.Text = Convert.ToString(Module1.round(volts * 10.0) / 10.0);
 		}
 
 		/// <summary>
@@ -408,32 +408,32 @@ namespace assist_cu_v1
 		public int mky44_mem_dec(ulong mem_in)
 		{
 			int result = 0;
-			ushort num = (ushort)mem_in;
-			if (num != this.ao_ch0)
+			ushort word = (ushort)mem_in;
+			if (word != this.ao_ch0)
 			{
-				this.ao_ch0 = num;
+				this.ao_ch0 = word;
 				result = 1;
 			}
-			num = (ushort)(mem_in >> 16);
-			if (num != this.ao_ch1)
+			word = (ushort)(mem_in >> 16);
+			if (word != this.ao_ch1)
 			{
-				this.ao_ch1 = num;
+				this.ao_ch1 = word;
 				result = 1;
 			}
-			num = (ushort)(mem_in >> 32);
-			ushort num2 = (byte)num;
-			if (num2 != (ushort)this.di_1)
+			word = (ushort)(mem_in >> 32);
+			byte byte_val = (byte)word;
+			if (byte_val != this.di_1)
 			{
-				this.di_1 = (byte)num2;
+				this.di_1 = byte_val;
 				result = 1;
 			}
-			num2 = (ushort)(num >> 8);
-			if (num2 != (ushort)this.do_1)
+			byte_val = (byte)(word >> 8);
+			if (byte_val != this.do_1)
 			{
-				this.do_1 = (byte)num2;
+				this.do_1 = byte_val;
 				for (int i = 0; i <= 3; i++)
 				{
-					if ((num2 >> i & 1) == 1)
+					if ((byte_val >> i & 1) == 1)
 					{
 						this.label_out_val[i] = 1;
 					}
@@ -446,15 +446,15 @@ namespace assist_cu_v1
 			}
 			// Settings word bits: 0 polarity, 2 input inversion, 3 SN-synchronous update, 4 SPIE,
 			// 5 voltage range, 6 clear on DONA, 7 SPIED, 8-15 sequence number. Bit 1 is not read.
-			num = (ushort)(mem_in >> 48);
-			this.pol_sel = (byte)(num & 1);
-			this.di_inv = (byte)(num >> 2 & 1);
-			this.sns = (byte)(num >> 3 & 1);
-			this.spie = (byte)(num >> 4 & 1);
-			this.vol_sel = (byte)(num >> 5 & 1);
-			this.do_clr = (byte)(num >> 6 & 1);
-			this.spied = (byte)(num >> 7 & 1);
-			this.seq_num = (byte)(num >> 8);
+			word = (ushort)(mem_in >> 48);
+			this.pol_sel = (byte)(word & 1);
+			this.di_inv = (byte)(word >> 2 & 1);
+			this.sns = (byte)(word >> 3 & 1);
+			this.spie = (byte)(word >> 4 & 1);
+			this.vol_sel = (byte)(word >> 5 & 1);
+			this.do_clr = (byte)(word >> 6 & 1);
+			this.spied = (byte)(word >> 7 & 1);
+			this.seq_num = (byte)(word >> 8);
 			return result;
 		}
 
@@ -614,9 +614,8 @@ namespace assist_cu_v1
 		public unsafe void mail_res_dec(byte* rcv_buff)
 		{
 			sel_form sel_form = null;
-			mky43_set_1 mky43_set_ = (mky43_set_1)this.parent;
-			sel_form = null;
-			if (rcv_buff[0] != 68)
+			mky43_set_1 main = (mky43_set_1)this.parent;
+			if (rcv_buff[0] != 'D')
 			{
 				if (this.gui_lang == 0)
 				{
@@ -629,13 +628,13 @@ namespace assist_cu_v1
 					sel_form.ShowDialog();
 				}
 				sel_form.Dispose();
-				mky43_set_.mail_buf_load_sts();
-				mky43_set_.board_type[(int)this.sa_no] = byte.MaxValue;
-				mky43_set_.pic_sap[(int)this.sa_no].Text = "";
-				mky43_set_.buff0_disable();
+				main.mail_buf_load_sts();
+				main.board_type[this.sa_no] = byte.MaxValue;
+				main.pic_sap[this.sa_no].Text = "";
+				main.buff0_disable();
 				base.Close();
 			}
-			else if (rcv_buff[1] != 65)
+			else if (rcv_buff[1] != 'A')
 			{
 				if (this.gui_lang == 0)
 				{
@@ -648,10 +647,10 @@ namespace assist_cu_v1
 					sel_form.ShowDialog();
 				}
 				sel_form.Dispose();
-				mky43_set_.mail_buf_load_sts();
-				mky43_set_.board_type[(int)this.sa_no] = byte.MaxValue;
-				mky43_set_.pic_sap[(int)this.sa_no].Text = "";
-				mky43_set_.buff0_disable();
+				main.mail_buf_load_sts();
+				main.board_type[this.sa_no] = byte.MaxValue;
+				main.pic_sap[this.sa_no].Text = "";
+				main.buff0_disable();
 				base.Close();
 			}
 			this.mail_rslt = rcv_buff[8];
@@ -666,14 +665,14 @@ namespace assist_cu_v1
 		/// </summary>
 		public unsafe void sts_get_by_mail(byte* snd_buff)
 		{
-			snd_buff[0] = 67;
-			snd_buff[1] = 85;
-			snd_buff[2] = 110;
-			snd_buff[3] = 101;
-			snd_buff[4] = 116;
-			snd_buff[5] = 32;
-			snd_buff[6] = 63;
-			snd_buff[7] = 13;
+			snd_buff[0] = (byte)'C';
+			snd_buff[1] = (byte)'U';
+			snd_buff[2] = (byte)'n';
+			snd_buff[3] = (byte)'e';
+			snd_buff[4] = (byte)'t';
+			snd_buff[5] = (byte)' ';
+			snd_buff[6] = (byte)'?';
+			snd_buff[7] = (byte)'\r';
 		}
 
 		/// <summary>
@@ -682,11 +681,10 @@ namespace assist_cu_v1
 		/// </summary>
 		public void rfsh_mail_data()
 		{
-			mky43_set_1 mky43_set_ = (mky43_set_1)this.parent;
-			ushort num = this.mail_sts_rd_snd();
-			if (num == 0)
+			mky43_set_1 main = (mky43_set_1)this.parent;
+			if (this.mail_sts_rd_snd() == 0)
 			{
-				mky43_set_.mail_buf_save_sts();
+				main.mail_buf_save_sts();
 				this.chk_mail_snd = 1;
 			}
 		}
@@ -697,33 +695,30 @@ namespace assist_cu_v1
 		/// </summary>
 		public void set_output()
 		{
-			int num = 0;
-			ushort num2 = 0;
-
-			mky43_set_1 mky43_set_ = (mky43_set_1)this.parent;
-			if ((mky43_set_.MFR_reg >> (int)this.do_sa & 1UL) != 0UL)
+			ushort do_bits = 0;
+			mky43_set_1 main = (mky43_set_1)this.parent;
+			if ((main.MFR_reg >> this.do_sa & 1UL) != 0UL)
 			{
-				for (num = 0; num < 4; num++)
+				for (int i = 0; i < 4; i++)
 				{
-					if (this.label_out_val[num] != 0)
+					if (this.label_out_val[i] != 0)
 					{
-						num2 = (ushort)Convert.ToInt32((uint)num2 + (1U << num));
-						this.set_picbox_img(this.pic_d_out[num], "pictureInp00.BackgroundImage");
+						do_bits = (ushort)(do_bits + (1 << i));
+						this.set_picbox_img(this.pic_d_out[i], "pictureInp00.BackgroundImage");
 					}
 					else
 					{
-						this.set_picbox_img(this.pic_d_out[num], "pictureInp01.BackgroundImage");
+						this.set_picbox_img(this.pic_d_out[i], "pictureInp01.BackgroundImage");
 					}
 				}
-				this.do_1 = (byte)num2;
-				ulong num3 = 0UL;
-				num3 = (ulong)this.ao_ch0;
-				num3 |= (ulong)this.ao_ch1 << 16;
-				num3 |= (ulong)this.do_1 << 32;
+				this.do_1 = (byte)do_bits;
+				ulong out_val = this.ao_ch0;
+				out_val |= (ulong)this.ao_ch1 << 16;
+				out_val |= (ulong)this.do_1 << 32;
 				// The current sequence number is written back unchanged, so a plain slider or
 				// output change does not count as an SN update.
-				num3 |= (ulong)this.seq_num << 56;
-				this.mky_43_ctrl_obj.wr_slv_io(this.do_sa, num3);
+				out_val |= (ulong)this.seq_num << 56;
+				this.mky_43_ctrl_obj.wr_slv_io(this.do_sa, out_val);
 			}
 		}
 
@@ -732,23 +727,21 @@ namespace assist_cu_v1
 		{
 			try
 			{
-				ushort num = this.ao_ch0;
-				ushort num2 = this.ao_ch1;
 				if (this.pol_sel == 0)
 				{
-					this.ch0_scr_bar.Value = (int)num;
+					this.ch0_scr_bar.Value = this.ao_ch0;
 				}
 				else
 				{
-					this.ch0_scr_bar.Value = (int)(short)num;
+					this.ch0_scr_bar.Value = (short)this.ao_ch0;
 				}
 				if (this.pol_sel == 0)
 				{
-					this.ch1_scr_bar.Value = (int)num2;
+					this.ch1_scr_bar.Value = this.ao_ch1;
 				}
 				else
 				{
-					this.ch1_scr_bar.Value = (int)(short)num2;
+					this.ch1_scr_bar.Value = (short)this.ao_ch1;
 				}
 			}
 			catch
@@ -787,7 +780,7 @@ namespace assist_cu_v1
 
 		public void spie_updt()
 		{
-			if ((int)this.spie == 0)
+			if (this.spie == 0)
 			{
 				this.spie_box.Checked = false;
 			}
@@ -799,7 +792,7 @@ namespace assist_cu_v1
 
 		public void spied_updt()
 		{
-			if ((int)this.spied == 0)
+			if (this.spied == 0)
 			{
 				this.spied_box.Checked = false;
 			}
@@ -829,40 +822,39 @@ namespace assist_cu_v1
 		/// </summary>
 		public int mky44_dat_dec(ulong mem_in)
 		{
-			mky43_set_1 mky43_set_ = null;
-			int num = 0;
-			ushort num2 = (ushort)mem_in;
-			if (num2 != this.ao_ch0 && (int)(num2 ^ this.ao_ch0) > 256)
+			int result = 0;
+			ushort word = (ushort)mem_in;
+			if (word != this.ao_ch0 && (word ^ this.ao_ch0) > 256)
 			{
 				// data_chng_cnt is shared by both channels and by mky44_di_dec and wraps at 256; a
 				// change on one channel shifts which call the other channel accepts on.
-				int num3 = (int)this.data_chng_cnt % 4;
-				this.data_chng_cnt = (byte)((uint)this.data_chng_cnt + 1U);
-				if (num3 == 0)
+				int phase = this.data_chng_cnt % 4;
+				this.data_chng_cnt++;
+				if (phase == 0)
 				{
-					this.ao_ch0 = num2;
-					num = 1;
+					this.ao_ch0 = word;
+					result = 1;
 				}
 			}
-			num2 = (ushort)(mem_in >> 16);
-			if (num2 != this.ao_ch1 && (int)(num2 ^ this.ao_ch1) > 256)
+			word = (ushort)(mem_in >> 16);
+			if (word != this.ao_ch1 && (word ^ this.ao_ch1) > 256)
 			{
-				int num4 = (int)this.data_chng_cnt % 4;
-				this.data_chng_cnt = (byte)((uint)this.data_chng_cnt + 1U);
-				if (num4 == 0)
+				int phase = this.data_chng_cnt % 4;
+				this.data_chng_cnt++;
+				if (phase == 0)
 				{
-					this.ao_ch1 = num2;
-					num = 1;
+					this.ao_ch1 = word;
+					result = 1;
 				}
 			}
-			num2 = (ushort)(mem_in >> 32);
-			ushort num5 = (byte)num2;
-			if (num5 != (ushort)this.do_1)
+			word = (ushort)(mem_in >> 32);
+			byte byte_val = (byte)word;
+			if (byte_val != this.do_1)
 			{
-				this.do_1 = (byte)num5;
+				this.do_1 = byte_val;
 				for (int i = 0; i <= 3; i++)
 				{
-					if ((num5 >> i & 1) == 1)
+					if ((byte_val >> i & 1) == 1)
 					{
 						this.label_out_val[i] = 1;
 					}
@@ -871,20 +863,20 @@ namespace assist_cu_v1
 						this.label_out_val[i] = 0;
 					}
 				}
-				num = 1;
+				result = 1;
 			}
-			num5 = (byte)(mem_in >> 56);
-			if (num5 != (ushort)this.seq_num)
+			byte_val = (byte)(mem_in >> 56);
+			if (byte_val != this.seq_num)
 			{
-				this.seq_num = (byte)num5;
-				num = 1;
+				this.seq_num = byte_val;
+				result = 1;
 			}
-			mky43_set_ = (mky43_set_1)this.parent;
+			mky43_set_1 main = (mky43_set_1)this.parent;
 			// MFR_reg bit do_sa decides whether the output station is present. When it disappears,
 			// the output lamps are greyed, the analog group is disabled and the value labels are
 			// zeroed once; the return is forced to 0 so the caller does not redraw over that
 			// state.
-			if ((mky43_set_.MFR_reg >> (int)this.do_sa & 1UL) == 0UL)
+			if ((main.MFR_reg >> this.do_sa & 1UL) == 0UL)
 			{
 				this.has_dosa = 0;
 				if (this.old_has_dosa != this.has_dosa)
@@ -895,7 +887,7 @@ namespace assist_cu_v1
 					}
 					this.has_dosa = 0;
 					this.old_has_dosa = 0;
-					num = 0;
+					result = 0;
 					this.analog_group_box.Enabled = false;
 					this.ch0_val_label.Text = "0";
 					this.ch1_val_label.Text = "0";
@@ -908,12 +900,12 @@ namespace assist_cu_v1
 				this.has_dosa = 1;
 				if (this.old_has_dosa != this.has_dosa)
 				{
-					num = 1;
+					result = 1;
 					this.old_has_dosa = 1;
 					this.analog_group_box.Enabled = true;
 				}
 			}
-			return num;
+			return result;
 		}
 
 		/// <summary>
@@ -923,15 +915,15 @@ namespace assist_cu_v1
 		public int mky44_di_dec(ulong mem_in)
 		{
 			int result = 0;
-			ushort num = (ushort)(mem_in >> 32);
-			ushort num2 = (byte)num;
-			if (num2 != (ushort)this.di_1)
+			ushort word = (ushort)(mem_in >> 32);
+			byte byte_val = (byte)word;
+			if (byte_val != this.di_1)
 			{
-				int num3 = (int)this.data_chng_cnt % 16;
-				this.data_chng_cnt = (byte)((uint)this.data_chng_cnt + 1U);
-				if (num3 == 0)
+				int phase = this.data_chng_cnt % 16;
+				this.data_chng_cnt++;
+				if (phase == 0)
 				{
-					this.di_1 = (byte)num2;
+					this.di_1 = byte_val;
 					result = 1;
 				}
 			}
@@ -1839,16 +1831,15 @@ namespace assist_cu_v1
 		/// </summary>
 		private void check_box_click(object sender, EventArgs e)
 		{
-			PictureBox pictureBox = null;
-			pictureBox = (PictureBox)sender;
-			uint num = Convert.ToUInt32(pictureBox.Name.Substring(10, 2));
-			if (this.label_out_val[(int)num] == 1)
+			PictureBox pictureBox = (PictureBox)sender;
+			uint ch = Convert.ToUInt32(pictureBox.Name.Substring(10, 2));
+			if (this.label_out_val[ch] == 1)
 			{
-				this.label_out_val[(int)num] = 0;
+				this.label_out_val[ch] = 0;
 			}
 			else
 			{
-				this.label_out_val[(int)num] = 1;
+				this.label_out_val[ch] = 1;
 			}
 			this.set_output();
 		}
@@ -1864,22 +1855,20 @@ namespace assist_cu_v1
 		/// </summary>
 		private void Up_but_Click(object sender, EventArgs e)
 		{
-			ulong num = 0UL;
-			num = (ulong)this.ao_ch0;
-			num |= (ulong)this.ao_ch1 << 16;
-			num |= (ulong)this.do_1 << 32;
-			num |= (ulong)((long)(this.seq_num + 1) << 56);
-			this.mky_43_ctrl_obj.wr_slv_io(this.do_sa, num);
+			ulong out_val = this.ao_ch0;
+			out_val |= (ulong)this.ao_ch1 << 16;
+			out_val |= (ulong)this.do_1 << 32;
+			out_val |= (ulong)((long)(this.seq_num + 1) << 56);
+			this.mky_43_ctrl_obj.wr_slv_io(this.do_sa, out_val);
 		}
 
 		private void Down_but_Click(object sender, EventArgs e)
 		{
-			ulong num = 0UL;
-			num = (ulong)this.ao_ch0;
-			num |= (ulong)this.ao_ch1 << 16;
-			num |= (ulong)this.do_1 << 32;
-			num |= (ulong)((long)(this.seq_num - 1) << 56);
-			this.mky_43_ctrl_obj.wr_slv_io(this.do_sa, num);
+			ulong out_val = this.ao_ch0;
+			out_val |= (ulong)this.ao_ch1 << 16;
+			out_val |= (ulong)this.do_1 << 32;
+			out_val |= (ulong)((long)(this.seq_num - 1) << 56);
+			this.mky_43_ctrl_obj.wr_slv_io(this.do_sa, out_val);
 		}
 
 		private void printPreviewDialog1_Load(object sender, EventArgs e)
