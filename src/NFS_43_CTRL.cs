@@ -64,13 +64,8 @@ result = mail_rcv1_clr (); }
 return result ;
 }
 public override unsafe int set_final_statn (uint NFS) {
-int result_1 ;
- {
 // The station number is cut to its low 16 bits before it is written.
-int result = Module1.NFS_CubWriteWord (dev_hndl , 850 , (UInt16) NFS );
-result_1 = result ;
-}
-return result_1 ;
+return Module1.NFS_CubWriteWord (dev_hndl , 850 , (UInt16) NFS );
 }
 public override unsafe int strt_net () {
  // Register 870 must be written successfully before auto transfer starts; if the write fails,
@@ -96,42 +91,23 @@ result = Module1.NFS_CubStartAutoTrans (dev_hndl , 400 ); }
 return result ;
 }
 public override unsafe int clr_hndl () {
-int result_1 ;
- {
 int result = Module1.NFS_CubCloseHandle (dev_hndl );
 // The shared handle is zeroed even when the close fails, so hndl_is_null reports 1 afterwards.
 dev_hndl = (void*) 0 ;
-result_1 = result ;
-}
-return result_1 ;
+return result ;
 }
 public override unsafe int set_qcr (Byte SA) {
  UInt16 qcr_set = 0 ;
 // The station address is added to 0x40, not masked; for example SA 0x05 gives 0x0045.
 qcr_set += SA ;
 qcr_set += 0x40 ;
-int result_1 ;
- {
-int result = Module1.NFS_CubWriteWord (dev_hndl , 848 , qcr_set );
-result_1 = result ;
-}
-return result_1 ;
+return Module1.NFS_CubWriteWord (dev_hndl , 848 , qcr_set );
 }
 public override unsafe int set_mail_rx_b0 (UInt16 set_data) {
-int result_1 ;
- {
-int result = Module1.NFS_CubWriteWord (dev_hndl , 840 , set_data );
-result_1 = result ;
-}
-return result_1 ;
+return Module1.NFS_CubWriteWord (dev_hndl , 840 , set_data );
 }
 public override unsafe int set_mail_rx_b1 (UInt16 set_data) {
-int result_1 ;
- {
-int result = Module1.NFS_CubWriteWord (dev_hndl , 842 , set_data );
-result_1 = result ;
-}
-return result_1 ;
+return Module1.NFS_CubWriteWord (dev_hndl , 842 , set_data );
 }
 /// <summary>
 /// Reads exactly 128 words, so MAILBUFF must hold at least 256 bytes. Only the last read's result
@@ -162,46 +138,46 @@ return result ;
 /// (success) is returned. Only the last write's result is returned.
 /// </summary>
 public override unsafe int wr_mail_b0 (void* MAILBUFF , UInt16 WordLen) {
- int functionReturnValue = 1;
+ int result = 1;
  UInt16* pMBuff_W = (UInt16*) MAILBUFF;
 for (int i = 0 ; i < WordLen ; i++ ) {
-functionReturnValue = Module1.NFS_CubWriteWord (dev_hndl , (UInt32) ((i << 1) + 1024) , pMBuff_W [i] );
+result = Module1.NFS_CubWriteWord (dev_hndl , (UInt32) ((i << 1) + 1024) , pMBuff_W [i] );
 }
-return functionReturnValue ;
+return result ;
 }
 /// <summary>
 /// Writes WordLen words starting at byte address 1280. With WordLen 0 nothing is written and 1 is
 /// returned.
 /// </summary>
 public override unsafe int wr_mail_b1 (void* MAILBUFF , UInt16 WordLen) {
- int functionReturnValue = 1;
+ int result = 1;
  UInt16* pMBuff_W = (UInt16*) MAILBUFF;
 for (int i = 0 ; i < WordLen ; i++ ) {
-functionReturnValue = Module1.NFS_CubWriteWord (dev_hndl , (UInt32) ((i << 1) + 1280) , pMBuff_W [i] );
+result = Module1.NFS_CubWriteWord (dev_hndl , (UInt32) ((i << 1) + 1280) , pMBuff_W [i] );
 }
-return functionReturnValue ;
+return result ;
 }
 public override unsafe int snd_mail (void* MAILBUFF , Byte MAILSIZE , Byte DST) {
  UInt16 SendData_10;
- int result_1, functionReturnValue;
+ int result;
  UInt16* pbuff;
  // MAILSIZE counts 4-word units; for example MAILSIZE 3 sends 12 words, written to byte addresses
  // 512 to 534.
  UInt16 MsgLng = (UInt16) ((UInt16) MAILSIZE * 4 );
- result_1 = mail_send_clr ();
-if (result_1 != 0)
+ result = mail_send_clr ();
+if (result != 0)
  {
 pbuff = (UInt16*) MAILBUFF;
 for (int i = 0 ; i < MsgLng ; i++ ) {
-result_1 = Module1.NFS_CubWriteWord (dev_hndl , (UInt32) ((i << 1) + 512) , pbuff [i] );
+result = Module1.NFS_CubWriteWord (dev_hndl , (UInt32) ((i << 1) + 512) , pbuff [i] );
 }
  }
-if (result_1 != 0)
+if (result != 0)
  {
 // Register 838 gets 0x8000 before the send command word goes in, and only if every buffer write
 // succeeded.
-result_1 = Module1.NFS_CubWriteWord (dev_hndl , 838 , 0x8000 ); }
-if (result_1 != 0)
+result = Module1.NFS_CubWriteWord (dev_hndl , 838 , 0x8000 ); }
+if (result != 0)
  {
 SendData_10 = (byte) 0 ;
 // Command word = 0x4000 + DST shifted left 8 + MAILSIZE; for example DST 5 and MAILSIZE 3 give
@@ -209,32 +185,24 @@ SendData_10 = (byte) 0 ;
 SendData_10 += (UInt16) (((UInt16) DST << 8) ) ;
 SendData_10 += MAILSIZE ;
 SendData_10 += 0x4000 ;
-result_1 = Module1.NFS_CubWriteWord (dev_hndl , 838 , SendData_10 );
+result = Module1.NFS_CubWriteWord (dev_hndl , 838 , SendData_10 );
 }
-functionReturnValue = result_1 ;
-return functionReturnValue ;
+return result ;
 }
 public override unsafe int rst_mail_error_code () {
- int result_1, functionReturnValue;
+ int result;
  // 838 gets 0x8000 only if the write of 0x3f to 836 succeeds.
- result_1 = Module1.NFS_CubWriteWord (dev_hndl , 836 , 0x3f );
-if (result_1 != 0)
+ result = Module1.NFS_CubWriteWord (dev_hndl , 836 , 0x3f );
+if (result != 0)
  {
-result_1 = Module1.NFS_CubWriteWord (dev_hndl , 838 , 0x8000 ); }
-functionReturnValue = result_1 ;
-return functionReturnValue ;
+result = Module1.NFS_CubWriteWord (dev_hndl , 838 , 0x8000 ); }
+return result ;
 }
 public override unsafe int rd_glb_mem (Byte SA , UInt64* result) {
- int result_1, functionReturnValue;
- result_1 = Module1.NFS_CubReadProtect (dev_hndl , SA , result );
-functionReturnValue = result_1 ;
-return functionReturnValue ;
+ return Module1.NFS_CubReadProtect (dev_hndl , SA , result );
 }
 public override unsafe int rd_mky44_sts (Byte SA , UInt64* result) {
- int result_2, functionReturnValue;
- result_2 = Module1.NFS_CubReadProtect (dev_hndl , SA , result );
-functionReturnValue = result_2 ;
-return functionReturnValue ;
+ return Module1.NFS_CubReadProtect (dev_hndl , SA , result );
 }
 /// <summary>
 /// Fills the 64-bit target with four words from 0x0310 to 0x0316, lowest address first in memory.
@@ -242,205 +210,124 @@ return functionReturnValue ;
 /// </summary>
 public override unsafe int rd_mfr (UInt64* MFR) {
  UInt16* pMFR = (UInt16*) MFR;
- int result_1 ;
- result_1 = Module1.NFS_CubReadWord (dev_hndl , 0x0310 , pMFR );
+ int result ;
+ result = Module1.NFS_CubReadWord (dev_hndl , 0x0310 , pMFR );
 pMFR = (UInt16*) ((byte*) pMFR + 2);
-result_1 = Module1.NFS_CubReadWord (dev_hndl , 0x0312 , pMFR );
+result = Module1.NFS_CubReadWord (dev_hndl , 0x0312 , pMFR );
 pMFR = (UInt16*) ((byte*) pMFR + 2);
-result_1 = Module1.NFS_CubReadWord (dev_hndl , 0x0314 , pMFR );
+result = Module1.NFS_CubReadWord (dev_hndl , 0x0314 , pMFR );
 pMFR = (UInt16*) ((byte*) pMFR + 2);
-result_1 = Module1.NFS_CubReadWord (dev_hndl , 0x0316 , pMFR );
-return result_1 ;
+result = Module1.NFS_CubReadWord (dev_hndl , 0x0316 , pMFR );
+return result ;
 }
 /// <summary>
 /// Same layout as rd_mfr, read from 0x0300 to 0x0306.
 /// </summary>
 public override unsafe int rd_rfr (UInt64* RFR) {
  UInt16* pRFR = (UInt16*) RFR;
- int result_1 ;
- result_1 = Module1.NFS_CubReadWord (dev_hndl , 0x0300 , pRFR );
+ int result ;
+ result = Module1.NFS_CubReadWord (dev_hndl , 0x0300 , pRFR );
 pRFR = (UInt16*) ((byte*) pRFR + 2);
-result_1 = Module1.NFS_CubReadWord (dev_hndl , 0x0302 , pRFR );
+result = Module1.NFS_CubReadWord (dev_hndl , 0x0302 , pRFR );
 pRFR = (UInt16*) ((byte*) pRFR + 2);
-result_1 = Module1.NFS_CubReadWord (dev_hndl , 0x0304 , pRFR );
+result = Module1.NFS_CubReadWord (dev_hndl , 0x0304 , pRFR );
 pRFR = (UInt16*) ((byte*) pRFR + 2);
-result_1 = Module1.NFS_CubReadWord (dev_hndl , 0x0306 , pRFR );
-return result_1 ;
+result = Module1.NFS_CubReadWord (dev_hndl , 0x0306 , pRFR );
+return result ;
 }
 public override unsafe int rd_prot (Byte SA , UInt64* result) {
-int result_2 ;
- {
-int result_1 = Module1.NFS_CubReadProtect (dev_hndl , SA , result );
-result_2 = result_1 ;
-}
-return result_2 ;
+return Module1.NFS_CubReadProtect (dev_hndl , SA , result );
 }
 public override unsafe int wr_bsc_ctl (UInt16 result) {
- int result_2, functionReturnValue;
- result_2 = Module1.NFS_CubWriteWord (dev_hndl , 854 , result );
-functionReturnValue = result_2 ;
-return functionReturnValue ;
+ return Module1.NFS_CubWriteWord (dev_hndl , 854 , result );
 }
 public override unsafe int rd_bsc_ctl (UInt16* result) {
- int result_2, functionReturnValue;
- result_2 = Module1.NFS_CubReadWord (dev_hndl , 854 , result );
-functionReturnValue = result_2 ;
-return functionReturnValue ;
+ return Module1.NFS_CubReadWord (dev_hndl , 854 , result );
 }
 public override unsafe int rd_sys_ctl (UInt16* result) {
- int result_2, functionReturnValue;
- result_2 = Module1.NFS_CubReadWord (dev_hndl , 870 , result );
-functionReturnValue = result_2 ;
-return functionReturnValue ;
+ return Module1.NFS_CubReadWord (dev_hndl , 870 , result );
 }
 public override unsafe int rd_sys_sts (UInt16* result) {
- int result_2, functionReturnValue;
- result_2 = Module1.NFS_CubReadWord (dev_hndl , 868 , result );
-functionReturnValue = result_2 ;
-return functionReturnValue ;
+ return Module1.NFS_CubReadWord (dev_hndl , 868 , result );
 }
 public override unsafe int rst_sys_sts () {
- int result_2, functionReturnValue;
  // Writes 0x0F00 to the status register that init_reg set to 0xffff.
- result_2 = Module1.NFS_CubWriteWord (dev_hndl , 868 , 0x0F00 );
-functionReturnValue = result_2 ;
-return functionReturnValue ;
+ return Module1.NFS_CubWriteWord (dev_hndl , 868 , 0x0F00 );
 }
 public override unsafe int rd_fnl_stn (UInt16* result) {
- int result_2, functionReturnValue;
- result_2 = Module1.NFS_CubReadWord (dev_hndl , 852 , result );
-functionReturnValue = result_2 ;
-return functionReturnValue ;
+ return Module1.NFS_CubReadWord (dev_hndl , 852 , result );
 }
 public override unsafe int hndl_is_null () {
- int result_2, functionReturnValue;
- result_2 = 0;
+ int result = 0;
 // Returns 1 when no handle is held; this includes before init_hndl and after either close method.
 if (dev_hndl == null ) {
-result_2 = 1;
+result = 1;
 }
-functionReturnValue = result_2 ;
-return functionReturnValue ;
+return result ;
 }
 public override unsafe int board_chk (Byte* board_count , Byte* board_id_list) {
-int result_1 ;
- {
-int result = Module1.NFS_CubSearchBoard (board_count , board_id_list );
-result_1 = result ;
-}
-return result_1 ;
+return Module1.NFS_CubSearchBoard (board_count , board_id_list );
 }
 public override void chk_envi () {
 dll_version = (int) Module1.NFS_CubGetVersion ();
 }
 public override UInt32 get_lst_err () {
-UInt32 result_1 ;
- {
-UInt32 result = Module1.NFS_CubGetLastError ();
-result_1 = result ;
-}
-return result_1 ;
+return Module1.NFS_CubGetLastError ();
 }
 public override unsafe int rd_word (UInt32 addr , UInt16* result) {
- int result_2, functionReturnValue;
- result_2 = Module1.NFS_CubReadWord (dev_hndl , addr , result );
-functionReturnValue = result_2 ;
-return functionReturnValue ;
+ return Module1.NFS_CubReadWord (dev_hndl , addr , result );
 }
 public override unsafe int set_int0cr (UInt32 set_val) {
- int result_2, functionReturnValue;
- result_2 = Module1.NFS_CubWriteWord (dev_hndl , 856 , (UInt16) set_val );
-functionReturnValue = result_2 ;
-return functionReturnValue ;
+ return Module1.NFS_CubWriteWord (dev_hndl , 856 , (UInt16) set_val );
 }
 public override unsafe int set_it0cr (UInt32 set_val) {
- int result_2, functionReturnValue;
- result_2 = Module1.NFS_CubWriteWord (dev_hndl , 860 , (UInt16) set_val );
-functionReturnValue = result_2 ;
-return functionReturnValue ;
+ return Module1.NFS_CubWriteWord (dev_hndl , 860 , (UInt16) set_val );
 }
 /// <summary>
 /// None of the four counter methods touches the board; each returns 0.
 /// </summary>
 public override int clear_count_int0sr () {
- int result_1, functionReturnValue;
- result_1 = 0;
-functionReturnValue = result_1 ;
-return functionReturnValue ;
+ return 0;
 }
 public override int clear_count_int1sr () {
- int result_1, functionReturnValue;
- result_1 = 0;
-functionReturnValue = result_1 ;
-return functionReturnValue ;
+ return 0;
 }
 public override unsafe int get_count_int0sr (Byte* result) {
- int result_1, functionReturnValue;
- result_1 = 0;
-functionReturnValue = result_1 ;
-return functionReturnValue ;
+ return 0;
 }
 public override unsafe int get_count_int1sr (Byte* result) {
- int result_1, functionReturnValue;
- result_1 = 0;
-functionReturnValue = result_1 ;
-return functionReturnValue ;
+ return 0;
 }
 public override unsafe int set_int0sr (UInt32 set_val) {
- int result_2, functionReturnValue;
- result_2 = Module1.NFS_CubWriteWord (dev_hndl , 864 , (UInt16) set_val );
-functionReturnValue = result_2 ;
-return functionReturnValue ;
+ return Module1.NFS_CubWriteWord (dev_hndl , 864 , (UInt16) set_val );
 }
 public override unsafe int get_int0sr (UInt16* result) {
- int result_2, functionReturnValue;
- result_2 = Module1.NFS_CubReadWord (dev_hndl , 864 , result );
-functionReturnValue = result_2 ;
-return functionReturnValue ;
+ return Module1.NFS_CubReadWord (dev_hndl , 864 , result );
 }
 public override unsafe int set_int1sr (UInt32 set_val) {
- int result_2, functionReturnValue;
- result_2 = Module1.NFS_CubWriteWord (dev_hndl , 866 , (UInt16) set_val );
-functionReturnValue = result_2 ;
-return functionReturnValue ;
+ return Module1.NFS_CubWriteWord (dev_hndl , 866 , (UInt16) set_val );
 }
 public override unsafe int get_int1sr (UInt16* result) {
- int result_2, functionReturnValue;
- result_2 = Module1.NFS_CubReadWord (dev_hndl , 866 , result );
-functionReturnValue = result_2 ;
-return functionReturnValue ;
+ return Module1.NFS_CubReadWord (dev_hndl , 866 , result );
 }
 public override unsafe int rd_int0sr (UInt16* result) {
  // Reads the same register as get_int0sr.
- int result_2, functionReturnValue;
- result_2 = Module1.NFS_CubReadWord (dev_hndl , 864 , result );
-functionReturnValue = result_2 ;
-return functionReturnValue ;
+ return Module1.NFS_CubReadWord (dev_hndl , 864 , result );
 }
 public override unsafe int close_hndl () {
-int result_1 ;
- {
 int result = Module1.NFS_CubCloseHandle (dev_hndl );
 // Same effect as clr_hndl: the shared handle is zeroed whatever the close returns.
 dev_hndl = (void*) 0 ;
-result_1 = result ;
-}
-return result_1 ;
+return result ;
 }
 public override unsafe int rd_data (UInt16 rd_adr , UInt16 rd_len , void* val_in) {
- int result, result_1;
  UInt16* val_wk = (UInt16*) val_in;
  // rd_len is passed through unchanged, so val_in must have room for what the library writes for
  // that length.
- result = Module1.NFS_CubReadData (dev_hndl , rd_adr , rd_len , val_wk );
-result_1 = result ;
-return result_1 ;
+ return Module1.NFS_CubReadData (dev_hndl , rd_adr , rd_len , val_wk );
 }
 public override unsafe int wr_word (UInt32 wr_adr , UInt16 val_in) {
- int result_1, functionReturnValue;
- result_1 = Module1.NFS_CubWriteWord (dev_hndl , wr_adr , val_in );
-functionReturnValue = result_1 ;
-return functionReturnValue ;
+ return Module1.NFS_CubWriteWord (dev_hndl , wr_adr , val_in );
 }
 /// <summary>
 /// Only a disposing call runs free_res; both paths hand on to the base Dispose.
