@@ -24,7 +24,7 @@ public class PCIL_43_CTRL : MKY_43_CTRL
         bool constructed = false;
         try
         {
-            PCIL_43_CTRL.dev_hndl = null;
+            dev_hndl = null;
             this.board_msg = "ASSIST-CU for CUB-43PCI-LP Board ID = ";
             constructed = true;
         }
@@ -43,8 +43,8 @@ public class PCIL_43_CTRL : MKY_43_CTRL
     /// </summary>
     public override unsafe void init_hndl()
     {
-        PCIL_43_CTRL.dev_hndl = Module1.PCIL_CubOpenHandle((int)this.nfs_cunet_seq_id);
-        if ((IntPtr)PCIL_43_CTRL.dev_hndl == (IntPtr)(-1))
+        dev_hndl = Module1.PCIL_CubOpenHandle((int)this.nfs_cunet_seq_id);
+        if ((IntPtr)dev_hndl == (IntPtr)(-1))
         {
             if (Module1.is_japanese(MKY_43_CTRL.gui_lang) != 0)
             {
@@ -70,25 +70,25 @@ public class PCIL_43_CTRL : MKY_43_CTRL
     /// </summary>
     public override unsafe int init_reg()
     {
-        int n = Module1.PCIL_CubWriteWord((void*)PCIL_43_CTRL.dev_hndl, 870, 32768);
-        n = Module1.PCIL_CubWriteWord((void*)PCIL_43_CTRL.dev_hndl, 854, 448);
-        n = Module1.PCIL_CubWriteWord((void*)PCIL_43_CTRL.dev_hndl, 870, 0);
-        n = Module1.PCIL_CubWriteWord((void*)PCIL_43_CTRL.dev_hndl, 868, 65535);
-        n = Module1.PCIL_CubWriteWord((void*)PCIL_43_CTRL.dev_hndl, 836, 65535);
-        n = Module1.PCIL_CubWriteWord((void*)PCIL_43_CTRL.dev_hndl, 840, 0);
-        n = Module1.PCIL_CubWriteWord((void*)PCIL_43_CTRL.dev_hndl, 842, 0);
-        n = Module1.PCIL_CubWriteWord((void*)PCIL_43_CTRL.dev_hndl, 848, 0);
-        n = Module1.PCIL_CubWriteWord((void*)PCIL_43_CTRL.dev_hndl, 838, 0);
-        n = Module1.PCIL_CubWriteWord((void*)PCIL_43_CTRL.dev_hndl, 856, 0);
-        n = Module1.PCIL_CubWriteWord((void*)PCIL_43_CTRL.dev_hndl, 860, 0);
-        n = Module1.PCIL_CubWriteWord((void*)PCIL_43_CTRL.dev_hndl, 864, 65535);
-        n = Module1.PCIL_CubWriteWord((void*)PCIL_43_CTRL.dev_hndl, 858, 0);
-        n = Module1.PCIL_CubWriteWord((void*)PCIL_43_CTRL.dev_hndl, 862, 0);
-        n = Module1.PCIL_CubWriteWord((void*)PCIL_43_CTRL.dev_hndl, 866, 65535);
-        n = Module1.PCIL_CubWriteWord((void*)PCIL_43_CTRL.dev_hndl, 824, 0);
-        n = Module1.PCIL_CubWriteWord((void*)PCIL_43_CTRL.dev_hndl, 826, 0);
-        n = Module1.PCIL_CubWriteWord((void*)PCIL_43_CTRL.dev_hndl, 828, 0);
-        n = Module1.PCIL_CubWriteWord((void*)PCIL_43_CTRL.dev_hndl, 830, 0);
+        int n = Module1.PCIL_CubWriteWord(dev_hndl, 870, 32768);
+        n = Module1.PCIL_CubWriteWord(dev_hndl, 854, 448);
+        n = Module1.PCIL_CubWriteWord(dev_hndl, 870, 0);
+        n = Module1.PCIL_CubWriteWord(dev_hndl, 868, 65535);
+        n = Module1.PCIL_CubWriteWord(dev_hndl, 836, 65535);
+        n = Module1.PCIL_CubWriteWord(dev_hndl, 840, 0);
+        n = Module1.PCIL_CubWriteWord(dev_hndl, 842, 0);
+        n = Module1.PCIL_CubWriteWord(dev_hndl, 848, 0);
+        n = Module1.PCIL_CubWriteWord(dev_hndl, 838, 0);
+        n = Module1.PCIL_CubWriteWord(dev_hndl, 856, 0);
+        n = Module1.PCIL_CubWriteWord(dev_hndl, 860, 0);
+        n = Module1.PCIL_CubWriteWord(dev_hndl, 864, 65535);
+        n = Module1.PCIL_CubWriteWord(dev_hndl, 858, 0);
+        n = Module1.PCIL_CubWriteWord(dev_hndl, 862, 0);
+        n = Module1.PCIL_CubWriteWord(dev_hndl, 866, 65535);
+        n = Module1.PCIL_CubWriteWord(dev_hndl, 824, 0);
+        n = Module1.PCIL_CubWriteWord(dev_hndl, 826, 0);
+        n = Module1.PCIL_CubWriteWord(dev_hndl, 828, 0);
+        n = Module1.PCIL_CubWriteWord(dev_hndl, 830, 0);
         // Each clear runs only while the previous step returned nonzero, which is treated as
         // success, so the first failure skips the remaining clears. The individual register writes
         // above are not checked.
@@ -105,16 +105,14 @@ public class PCIL_43_CTRL : MKY_43_CTRL
         {
             n = this.mail_rcv1_clr();
         }
-        int num = n;
-        return num;
+        return n;
     }
 
     public override unsafe int set_final_statn(uint NFS)
     {
         // Only the low 16 bits of NFS reach the register.
-        int num = Module1.PCIL_CubWriteWord((void*)PCIL_43_CTRL.dev_hndl, 850, (ushort)NFS);
-        int num2 = num;
-        return num2;
+        int num = Module1.PCIL_CubWriteWord(dev_hndl, 850, (ushort)NFS);
+        return num;
     }
 
     /// <summary>
@@ -123,13 +121,12 @@ public class PCIL_43_CTRL : MKY_43_CTRL
     /// </summary>
     public override unsafe int strt_net()
     {
-        int n = Module1.PCIL_CubWriteWord((void*)PCIL_43_CTRL.dev_hndl, 870, 256);
+        int n = Module1.PCIL_CubWriteWord(dev_hndl, 870, 256);
         if (n != 0)
         {
-            n = Module1.PCIL_CubStartAutoTrans((void*)PCIL_43_CTRL.dev_hndl, 400);
+            n = Module1.PCIL_CubStartAutoTrans(dev_hndl, 400);
         }
-        int num = n;
-        return num;
+        return n;
     }
 
     /// <summary>
@@ -138,13 +135,12 @@ public class PCIL_43_CTRL : MKY_43_CTRL
     /// </summary>
     public override unsafe int stp_net()
     {
-        int n = Module1.PCIL_CubWriteWord((void*)PCIL_43_CTRL.dev_hndl, 870, 0);
+        int n = Module1.PCIL_CubWriteWord(dev_hndl, 870, 0);
         if (n != 0)
         {
-            n = Module1.PCIL_CubStopAutoTrans((void*)PCIL_43_CTRL.dev_hndl);
+            n = Module1.PCIL_CubStopAutoTrans(dev_hndl);
         }
-        int num = n;
-        return num;
+        return n;
     }
 
     /// <summary>
@@ -152,13 +148,12 @@ public class PCIL_43_CTRL : MKY_43_CTRL
     /// </summary>
     public override unsafe int strt_gmm()
     {
-        int n = Module1.PCIL_CubWriteWord((void*)PCIL_43_CTRL.dev_hndl, 870, 32768);
+        int n = Module1.PCIL_CubWriteWord(dev_hndl, 870, 32768);
         if (n != 0)
         {
-            n = Module1.PCIL_CubStartAutoTrans((void*)PCIL_43_CTRL.dev_hndl, 400);
+            n = Module1.PCIL_CubStartAutoTrans(dev_hndl, 400);
         }
-        int num = n;
-        return num;
+        return n;
     }
 
     /// <summary>
@@ -166,10 +161,9 @@ public class PCIL_43_CTRL : MKY_43_CTRL
     /// </summary>
     public override unsafe int clr_hndl()
     {
-        int num = Module1.PCIL_CubCloseHandle((void*)PCIL_43_CTRL.dev_hndl);
-        PCIL_43_CTRL.dev_hndl = null;
-        int num2 = num;
-        return num2;
+        int num = Module1.PCIL_CubCloseHandle(dev_hndl);
+        dev_hndl = null;
+        return num;
     }
 
     /// <summary>
@@ -178,25 +172,22 @@ public class PCIL_43_CTRL : MKY_43_CTRL
     public override unsafe int set_qcr(byte SA)
     {
         ushort num = 0;
-        num = (ushort)((uint)num + (uint)SA);
-        num = (ushort)((uint)num + 64u);
-        int num2 = Module1.PCIL_CubWriteWord((void*)PCIL_43_CTRL.dev_hndl, 848, num);
-        int num3 = num2;
-        return num3;
+        num = (ushort)(num + SA);
+        num = (ushort)(num + 64);
+        int num2 = Module1.PCIL_CubWriteWord(dev_hndl, 848, num);
+        return num2;
     }
 
     public override unsafe int set_mail_rx_b0(ushort set_data)
     {
-        int num = Module1.PCIL_CubWriteWord((void*)PCIL_43_CTRL.dev_hndl, 840, set_data);
-        int num2 = num;
-        return num2;
+        int num = Module1.PCIL_CubWriteWord(dev_hndl, 840, set_data);
+        return num;
     }
 
     public override unsafe int set_mail_rx_b1(ushort set_data)
     {
-        int num = Module1.PCIL_CubWriteWord((void*)PCIL_43_CTRL.dev_hndl, 842, set_data);
-        int num2 = num;
-        return num2;
+        int num = Module1.PCIL_CubWriteWord(dev_hndl, 842, set_data);
+        return num;
     }
 
     /// <summary>
@@ -209,12 +200,10 @@ public class PCIL_43_CTRL : MKY_43_CTRL
         int num2;
         for (num2 = 0; num2 < 128; num2++)
         {
-            ushort* bufferPtr = (ushort*)MAILBUFF;
-            num = Module1.PCIL_CubReadWord((void*)PCIL_43_CTRL.dev_hndl, (uint)(num2 * 2 + 1024), bufferPtr);
+            num = Module1.PCIL_CubReadWord(dev_hndl, (uint)(num2 * 2 + 1024), (ushort*)MAILBUFF);
             MAILBUFF = (void*)((ulong)MAILBUFF + 2uL);
         }
-        int num3 = num;
-        return num3;
+        return num;
     }
 
     /// <summary>
@@ -226,12 +215,10 @@ public class PCIL_43_CTRL : MKY_43_CTRL
         int num2;
         for (num2 = 0; num2 < 128; num2++)
         {
-            ushort* bufferPtr = (ushort*)MAILBUFF;
-            num = Module1.PCIL_CubReadWord((void*)PCIL_43_CTRL.dev_hndl, (uint)(num2 * 2 + 1280), bufferPtr);
+            num = Module1.PCIL_CubReadWord(dev_hndl, (uint)(num2 * 2 + 1280), (ushort*)MAILBUFF);
             MAILBUFF = (void*)((ulong)MAILBUFF + 2uL);
         }
-        int num3 = num;
-        return num3;
+        return num;
     }
 
     /// <summary>
@@ -241,28 +228,24 @@ public class PCIL_43_CTRL : MKY_43_CTRL
     {
         int num;
         int num2 = 1;
-        byte* ptr = (byte*)MAILBUFF;
-        ushort* ptr2 = (ushort*)ptr;
-        for (num = 0; num < (int)WordLen; num++)
+        ushort* ptr2 = (ushort*)MAILBUFF;
+        for (num = 0; num < WordLen; num++)
         {
-            num2 = Module1.PCIL_CubWriteWord((void*)PCIL_43_CTRL.dev_hndl, (uint)(num * 2 + 1024), ptr2[num]);
+            num2 = Module1.PCIL_CubWriteWord(dev_hndl, (uint)(num * 2 + 1024), ptr2[num]);
         }
-        int num3 = num2;
-        return num3;
+        return num2;
     }
 
     public override unsafe int wr_mail_b1(void* MAILBUFF, ushort WordLen)
     {
         int num;
         int num2 = 1;
-        byte* ptr = (byte*)MAILBUFF;
-        ushort* ptr2 = (ushort*)ptr;
-        for (num = 0; num < (int)WordLen; num++)
+        ushort* ptr2 = (ushort*)MAILBUFF;
+        for (num = 0; num < WordLen; num++)
         {
-            num2 = Module1.PCIL_CubWriteWord((void*)PCIL_43_CTRL.dev_hndl, (uint)(num * 2 + 1280), ptr2[num]);
+            num2 = Module1.PCIL_CubWriteWord(dev_hndl, (uint)(num * 2 + 1280), ptr2[num]);
         }
-        int num3 = num2;
-        return num3;
+        return num2;
     }
 
     /// <summary>
@@ -271,22 +254,21 @@ public class PCIL_43_CTRL : MKY_43_CTRL
     /// </summary>
     public override unsafe int snd_mail(void* MAILBUFF, byte MAILSIZE, byte DST)
     {
-        ushort num = (ushort)((uint)MAILSIZE * 4u);
-        byte* ptr = (byte*)MAILBUFF;
+        ushort num = (ushort)(MAILSIZE * 4);
         int num2 = this.mail_send_clr();
         if (num2 != 0)
         {
             ushort* ptr2 = (ushort*)MAILBUFF;
             int num3;
-            for (num3 = 0; num3 < (int)num; num3++)
+            for (num3 = 0; num3 < num; num3++)
             {
-                num2 = Module1.PCIL_CubWriteWord((void*)PCIL_43_CTRL.dev_hndl, (uint)(num3 * 2 + 512), ptr2[num3]);
+                num2 = Module1.PCIL_CubWriteWord(dev_hndl, (uint)(num3 * 2 + 512), ptr2[num3]);
             }
         }
         if (num2 != 0)
         {
             // Writes 32768 to offset 838 before the command word is written.
-            num2 = Module1.PCIL_CubWriteWord((void*)PCIL_43_CTRL.dev_hndl, 838, 32768);
+            num2 = Module1.PCIL_CubWriteWord(dev_hndl, 838, 32768);
         }
         if (num2 != 0)
         {
@@ -294,25 +276,23 @@ public class PCIL_43_CTRL : MKY_43_CTRL
             // MAILSIZE = 3 give 512 + 3 + 16384 = 16899. A MAILSIZE of 256 or more would carry
             // into the DST byte.
             ushort num4 = 0;
-            num4 = (ushort)((uint)num4 + (uint)((uint)DST << 8));
-            num4 = (ushort)((uint)num4 + (uint)MAILSIZE);
-            num4 = (ushort)((uint)num4 + 16384u);
-            num2 = Module1.PCIL_CubWriteWord((void*)PCIL_43_CTRL.dev_hndl, 838, num4);
+            num4 = (ushort)(num4 + (DST << 8));
+            num4 = (ushort)(num4 + MAILSIZE);
+            num4 = (ushort)(num4 + 16384);
+            num2 = Module1.PCIL_CubWriteWord(dev_hndl, 838, num4);
         }
-        int num5 = num2;
-        return num5;
+        return num2;
     }
 
     public override unsafe int rst_mail_error_code()
     {
         int num = 0;
-        num = Module1.PCIL_CubWriteWord((void*)PCIL_43_CTRL.dev_hndl, 836, 63);
+        num = Module1.PCIL_CubWriteWord(dev_hndl, 836, 63);
         if (num != 0)
         {
-            num = Module1.PCIL_CubWriteWord((void*)PCIL_43_CTRL.dev_hndl, 838, 32768);
+            num = Module1.PCIL_CubWriteWord(dev_hndl, 838, 32768);
         }
-        int num2 = num;
-        return num2;
+        return num;
     }
 
     /// <summary>
@@ -327,20 +307,17 @@ public class PCIL_43_CTRL : MKY_43_CTRL
         int num3;
         for (num3 = 0; num3 < 4; num3++)
         {
-            ushort* bufferPtr = ptr;
-            num2 = Module1.PCIL_CubReadWord((void*)PCIL_43_CTRL.dev_hndl, (uint)num, bufferPtr);
-            ptr = ptr + 2 / 2;
+            num2 = Module1.PCIL_CubReadWord(dev_hndl, (uint)num, ptr);
+            ptr += 1;
             num = num + 2;
         }
-        int num4 = num2;
-        return num4;
+        return num2;
     }
 
     public override unsafe int rd_mky44_sts(byte SA, ulong* result)
     {
         int num = this.rd_prot(SA, result);
-        int num2 = num;
-        return num2;
+        return num;
     }
 
     /// <summary>
@@ -350,29 +327,27 @@ public class PCIL_43_CTRL : MKY_43_CTRL
     public override unsafe int rd_mfr(ulong* MFR)
     {
         ushort* ptr = (ushort*)MFR;
-        int num = Module1.PCIL_CubReadWord((void*)PCIL_43_CTRL.dev_hndl, 784, ptr);
-        ptr = ptr + 2 / 2;
-        num = Module1.PCIL_CubReadWord((void*)PCIL_43_CTRL.dev_hndl, 786, ptr);
-        ptr = ptr + 2 / 2;
-        num = Module1.PCIL_CubReadWord((void*)PCIL_43_CTRL.dev_hndl, 788, ptr);
-        ptr = ptr + 2 / 2;
-        num = Module1.PCIL_CubReadWord((void*)PCIL_43_CTRL.dev_hndl, 790, ptr);
-        int num2 = num;
-        return num2;
+        int num = Module1.PCIL_CubReadWord(dev_hndl, 784, ptr);
+        ptr += 1;
+        num = Module1.PCIL_CubReadWord(dev_hndl, 786, ptr);
+        ptr += 1;
+        num = Module1.PCIL_CubReadWord(dev_hndl, 788, ptr);
+        ptr += 1;
+        num = Module1.PCIL_CubReadWord(dev_hndl, 790, ptr);
+        return num;
     }
 
     public override unsafe int rd_rfr(ulong* RFR)
     {
         ushort* ptr = (ushort*)RFR;
-        int num = Module1.PCIL_CubReadWord((void*)PCIL_43_CTRL.dev_hndl, 768, ptr);
-        ptr = ptr + 2 / 2;
-        num = Module1.PCIL_CubReadWord((void*)PCIL_43_CTRL.dev_hndl, 770, ptr);
-        ptr = ptr + 2 / 2;
-        num = Module1.PCIL_CubReadWord((void*)PCIL_43_CTRL.dev_hndl, 772, ptr);
-        ptr = ptr + 2 / 2;
-        num = Module1.PCIL_CubReadWord((void*)PCIL_43_CTRL.dev_hndl, 774, ptr);
-        int num2 = num;
-        return num2;
+        int num = Module1.PCIL_CubReadWord(dev_hndl, 768, ptr);
+        ptr += 1;
+        num = Module1.PCIL_CubReadWord(dev_hndl, 770, ptr);
+        ptr += 1;
+        num = Module1.PCIL_CubReadWord(dev_hndl, 772, ptr);
+        ptr += 1;
+        num = Module1.PCIL_CubReadWord(dev_hndl, 774, ptr);
+        return num;
     }
 
     /// <summary>
@@ -386,67 +361,58 @@ public class PCIL_43_CTRL : MKY_43_CTRL
         int num3;
         for (num3 = 0; num3 < 4; num3++)
         {
-            ushort* bufferPtr = ptr;
-            num = Module1.PCIL_CubReadWord((void*)PCIL_43_CTRL.dev_hndl, (uint)num2, bufferPtr);
-            ptr = ptr + 2 / 2;
+            num = Module1.PCIL_CubReadWord(dev_hndl, (uint)num2, ptr);
+            ptr += 1;
             num2 = num2 + 2;
         }
-        int num4 = num;
-        return num4;
+        return num;
     }
 
     public override unsafe int wr_bsc_ctl(ushort result)
     {
-        int num = Module1.PCIL_CubWriteWord((void*)PCIL_43_CTRL.dev_hndl, 854, result);
-        int num2 = num;
-        return num2;
+        int num = Module1.PCIL_CubWriteWord(dev_hndl, 854, result);
+        return num;
     }
 
     public override unsafe int rd_bsc_ctl(ushort* result)
     {
-        int num = Module1.PCIL_CubReadWord((void*)PCIL_43_CTRL.dev_hndl, 854, result);
-        int num2 = num;
-        return num2;
+        int num = Module1.PCIL_CubReadWord(dev_hndl, 854, result);
+        return num;
     }
 
     public override unsafe int rd_sys_ctl(ushort* result)
     {
-        int num = Module1.PCIL_CubReadWord((void*)PCIL_43_CTRL.dev_hndl, 870, result);
-        int num2 = num;
-        return num2;
+        int num = Module1.PCIL_CubReadWord(dev_hndl, 870, result);
+        return num;
     }
 
     public override unsafe int rd_sys_sts(ushort* result)
     {
-        int num = Module1.PCIL_CubReadWord((void*)PCIL_43_CTRL.dev_hndl, 868, result);
-        int num2 = num;
-        return num2;
+        int num = Module1.PCIL_CubReadWord(dev_hndl, 868, result);
+        return num;
     }
 
     public override unsafe int rst_sys_sts()
     {
         // Writes 3840 to the status register at offset 868.
-        int num = Module1.PCIL_CubWriteWord((void*)PCIL_43_CTRL.dev_hndl, 868, 3840);
-        int num2 = num;
-        return num2;
+        int num = Module1.PCIL_CubWriteWord(dev_hndl, 868, 3840);
+        return num;
     }
 
     public override unsafe int rd_fnl_stn(ushort* result)
     {
-        int num = Module1.PCIL_CubReadWord((void*)PCIL_43_CTRL.dev_hndl, 852, result);
-        int num2 = num;
-        return num2;
+        int num = Module1.PCIL_CubReadWord(dev_hndl, 852, result);
+        return num;
     }
 
     public override unsafe int hndl_is_null()
     {
         int num = 0;
-        if (PCIL_43_CTRL.dev_hndl == null)
+        if (dev_hndl == null)
         {
             num = 1;
         }
-        int num2 = num;
-        return num2;
+        return num;
     }
 
     /// <summary>
@@ -458,14 +424,13 @@ public class PCIL_43_CTRL : MKY_43_CTRL
         int num2 = 1;
         *board_count = (byte)Module1.PCIL_CubCountDevice();
         int num;
-        for (num = 0; num < (int)(*board_count); num++)
+        for (num = 0; num < *board_count; num++)
         {
-            PCIL_43_CTRL.dev_hndl = Module1.PCIL_CubOpenHandle(num);
-            board_id_list[num] = (byte)Module1.PCIL_CubBoardID((void*)PCIL_43_CTRL.dev_hndl);
-            num2 = Module1.PCIL_CubCloseHandle((void*)PCIL_43_CTRL.dev_hndl);
+            dev_hndl = Module1.PCIL_CubOpenHandle(num);
+            board_id_list[num] = (byte)Module1.PCIL_CubBoardID(dev_hndl);
+            num2 = Module1.PCIL_CubCloseHandle(dev_hndl);
         }
-        int num3 = num2;
-        return num3;
+        return num2;
     }
 
     public override void chk_envi()
@@ -476,71 +441,61 @@ public class PCIL_43_CTRL : MKY_43_CTRL
     public override uint get_lst_err()
     {
         uint num = Module1.PCIL_CubGetLastError();
-        uint num2 = num;
-        return num2;
+        return num;
     }
 
     public override unsafe int rd_word(uint addr, ushort* result)
     {
-        int num = Module1.PCIL_CubReadWord((void*)PCIL_43_CTRL.dev_hndl, addr, result);
-        int num2 = num;
-        return num2;
+        int num = Module1.PCIL_CubReadWord(dev_hndl, addr, result);
+        return num;
     }
 
     public override unsafe int set_int0cr(uint set_val)
     {
-        int num = Module1.PCIL_CubWriteWord((void*)PCIL_43_CTRL.dev_hndl, 856, (ushort)set_val);
-        int num2 = num;
-        return num2;
+        int num = Module1.PCIL_CubWriteWord(dev_hndl, 856, (ushort)set_val);
+        return num;
     }
 
     public override unsafe int set_it0cr(uint set_val)
     {
-        int num = Module1.PCIL_CubWriteWord((void*)PCIL_43_CTRL.dev_hndl, 860, (ushort)set_val);
-        int num2 = num;
-        return num2;
+        int num = Module1.PCIL_CubWriteWord(dev_hndl, 860, (ushort)set_val);
+        return num;
     }
 
     public override unsafe int clear_count_int0sr()
     {
-        int num = Module1.PCIL_CubClearInterrupt0Count((void*)PCIL_43_CTRL.dev_hndl);
-        int num2 = num;
-        return num2;
+        int num = Module1.PCIL_CubClearInterrupt0Count(dev_hndl);
+        return num;
     }
 
     public override unsafe int clear_count_int1sr()
     {
-        int num = Module1.PCIL_CubClearInterrupt1Count((void*)PCIL_43_CTRL.dev_hndl);
-        int num2 = num;
-        return num2;
+        int num = Module1.PCIL_CubClearInterrupt1Count(dev_hndl);
+        return num;
     }
 
     public override unsafe int get_count_int0sr(byte* result)
     {
-        int num = Module1.PCIL_CubGetInterrupt0Count((void*)PCIL_43_CTRL.dev_hndl, result);
-        int num2 = num;
-        return num2;
+        int num = Module1.PCIL_CubGetInterrupt0Count(dev_hndl, result);
+        return num;
     }
 
     public override unsafe int get_count_int1sr(byte* result)
     {
-        int num = Module1.PCIL_CubGetInterrupt1Count((void*)PCIL_43_CTRL.dev_hndl, result);
-        int num2 = num;
-        return num2;
+        int num = Module1.PCIL_CubGetInterrupt1Count(dev_hndl, result);
+        return num;
     }
 
     public override unsafe int set_int0sr(uint set_val)
     {
-        int num = Module1.PCIL_CubWriteWord((void*)PCIL_43_CTRL.dev_hndl, 864, (ushort)set_val);
-        int num2 = num;
-        return num2;
+        int num = Module1.PCIL_CubWriteWord(dev_hndl, 864, (ushort)set_val);
+        return num;
     }
 
     public override unsafe int get_int0sr(ushort* result)
     {
-        int num = Module1.PCIL_CubGetInterrupt0StatusInfo((void*)PCIL_43_CTRL.dev_hndl, result);
-        int num2 = num;
-        return num2;
+        int num = Module1.PCIL_CubGetInterrupt0StatusInfo(dev_hndl, result);
+        return num;
     }
 
     /// <summary>
@@ -549,31 +504,27 @@ public class PCIL_43_CTRL : MKY_43_CTRL
     /// </summary>
     public override unsafe int set_int1sr(uint set_val)
     {
-        int num = Module1.PCIL_CubClearInterrupt1StatusInfo((void*)PCIL_43_CTRL.dev_hndl, (ushort)set_val);
-        int num2 = num;
-        return num2;
+        int num = Module1.PCIL_CubClearInterrupt1StatusInfo(dev_hndl, (ushort)set_val);
+        return num;
     }
 
     public override unsafe int get_int1sr(ushort* result)
     {
-        int num = Module1.PCIL_CubGetInterrupt1StatusInfo((void*)PCIL_43_CTRL.dev_hndl, result);
-        int num2 = num;
-        return num2;
+        int num = Module1.PCIL_CubGetInterrupt1StatusInfo(dev_hndl, result);
+        return num;
     }
 
     public override unsafe int rd_int0sr(ushort* result)
     {
-        int num = Module1.PCIL_CubGetInterrupt0StatusInfo((void*)PCIL_43_CTRL.dev_hndl, result);
-        int num2 = num;
-        return num2;
+        int num = Module1.PCIL_CubGetInterrupt0StatusInfo(dev_hndl, result);
+        return num;
     }
 
     public override unsafe int close_hndl()
     {
-        int num = Module1.PCIL_CubCloseHandle((void*)PCIL_43_CTRL.dev_hndl);
-        PCIL_43_CTRL.dev_hndl = null;
-        int num2 = num;
-        return num2;
+        int num = Module1.PCIL_CubCloseHandle(dev_hndl);
+        dev_hndl = null;
+        return num;
     }
 
     /// <summary>
@@ -586,22 +537,19 @@ public class PCIL_43_CTRL : MKY_43_CTRL
         int num2 = 1;
         ushort* ptr = (ushort*)val_in;
         int num3 = (int)rd_adr * 8;
-        for (num = 0; num < (int)rd_len; num++)
+        for (num = 0; num < rd_len; num++)
         {
-            ushort* bufferPtr = ptr;
-            num2 = Module1.PCIL_CubReadWord((void*)PCIL_43_CTRL.dev_hndl, (uint)num3, bufferPtr);
-            ptr = ptr + 2 / 2;
+            num2 = Module1.PCIL_CubReadWord(dev_hndl, (uint)num3, ptr);
+            ptr += 1;
             num3 = num3 + 2;
         }
-        int num4 = num2;
-        return num4;
+        return num2;
     }
 
     public override unsafe int wr_word(uint wr_adr, ushort val_in)
     {
-        int num = Module1.PCIL_CubWriteWord((void*)PCIL_43_CTRL.dev_hndl, wr_adr, val_in);
-        int num2 = num;
-        return num2;
+        int num = Module1.PCIL_CubWriteWord(dev_hndl, wr_adr, val_in);
+        return num;
     }
 
     private void free_res()
