@@ -73,7 +73,6 @@ internal class Module1
 	/// </summary>
 	internal static int is_japanese(uint gui_lang)
 	{
-		int result;
 		int num;
 		if (gui_lang != 0u)
 		{
@@ -83,8 +82,7 @@ internal class Module1
 		{
 			num = 1;
 		}
-		result = num;
-		return result;
+		return num;
 	}
 
 	/// <summary>
@@ -93,7 +91,6 @@ internal class Module1
 	/// </summary>
 	internal static int is_english(uint gui_lang)
 	{
-		int result;
 		int num;
 		if (gui_lang != 1)
 		{
@@ -103,8 +100,7 @@ internal class Module1
 		{
 			num = 1;
 		}
-		result = num;
-		return result;
+		return num;
 	}
 
 	[DllImport("kernel32.dll", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
@@ -122,16 +118,14 @@ internal class Module1
 	internal static void msg_err_disp(ushort mer_val)
 	{
 		string text = null;
-		text = null;
 		if (mer_val != 0)
 		{
-			string text2 = "メール送信エラーが発生した。";
-			text = text2;
+			text = "メール送信エラーが発生した。";
 			// The loop bound of 6 matches the six cases below. A new error bit needs both a larger
 			// bound and a new case.
 			for (byte b = 0; b < 6; b += 1)
 			{
-				if (((int)mer_val >> (int)b & 1) != 0)
+				if ((mer_val >> b & 1) != 0)
 				{
 					switch (b)
 					{
@@ -167,8 +161,7 @@ internal class Module1
 		}
 		else
 		{
-			string text3 = "メール送信が完了した";
-			text = text3;
+			text = "メール送信が完了した";
 		}
 		// Modal call: it blocks the calling thread until the user closes the box.
 		MessageBox.Show(text);
@@ -185,33 +178,29 @@ internal class Module1
 
 	internal static uint mky46_inv_cal(byte inverse, uint mky46_dio)
 	{
-		ushort num;
-		uint num2;
-		byte b;
-		uint num3 = mky46_dio;
-		num2 = 0u;
-		b = inverse;
-		num = 0;
+		ushort nibble;
+		uint result;
+		result = 0u;
+		nibble = 0;
 		// Eight passes cover all 32 bits of the uint and use every bit of the byte inverse, so no
 		// nibble and no inverse bit is ever left out.
-		while (num < 8)
+		while (nibble < 8)
 		{
-			if ((b & 1) != 0)
+			if ((inverse & 1) != 0)
 			{
-				// The shift binds tighter than the AND, so only nibble num of the complement is
+				// The shift binds tighter than the AND, so only that nibble of the complement is
 				// kept. Each pass adds a different, non-overlapping nibble, so the sum never
 				// carries and acts as a bitwise OR.
-				num2 += (~num3 & 15u << num * 4);
+				result += (~mky46_dio & 15u << nibble * 4);
 			}
 			else
 			{
-				num2 += (num3 & 15u << num * 4);
+				result += (mky46_dio & 15u << nibble * 4);
 			}
 			// Shifting inverse right lines up the control bit for the next nibble with bit 0.
-			b = (byte)((uint)b >> 1);
-			num += 1;
+			inverse = (byte)(inverse >> 1);
+			nibble += 1;
 		}
-		uint result = num2;
 		return result;
 	}
 
