@@ -158,12 +158,12 @@ result = Module1.NFS_CubWriteWord (dev_hndl , (UInt32) ((i << 1) + 1280) , pMBuf
 return result ;
 }
 public override unsafe int snd_mail (void* MAILBUFF , Byte MAILSIZE , Byte DST) {
- UInt16 SendData_10;
+ UInt16 SendData;
  int result;
  UInt16* pbuff;
  // MAILSIZE counts 4-word units; for example MAILSIZE 3 sends 12 words, written to byte addresses
  // 512 to 534.
- UInt16 MsgLng = (UInt16) ((UInt16) MAILSIZE * 4 );
+ UInt16 MsgLng = (UInt16) (MAILSIZE * 4 );
  result = mail_send_clr ();
 if (result != 0)
  {
@@ -179,13 +179,13 @@ if (result != 0)
 result = Module1.NFS_CubWriteWord (dev_hndl , 838 , 0x8000 ); }
 if (result != 0)
  {
-SendData_10 = (byte) 0 ;
+SendData = 0 ;
 // Command word = 0x4000 + DST shifted left 8 + MAILSIZE; for example DST 5 and MAILSIZE 3 give
 // 0x4503.
-SendData_10 += (UInt16) (((UInt16) DST << 8) ) ;
-SendData_10 += MAILSIZE ;
-SendData_10 += 0x4000 ;
-result = Module1.NFS_CubWriteWord (dev_hndl , 838 , SendData_10 );
+SendData += (UInt16) (DST << 8) ;
+SendData += MAILSIZE ;
+SendData += 0x4000 ;
+result = Module1.NFS_CubWriteWord (dev_hndl , 838 , SendData );
 }
 return result ;
 }

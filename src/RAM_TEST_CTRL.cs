@@ -59,7 +59,7 @@ return 1 ;
 }
 public override unsafe int board_chk (Byte* board_count , Byte* board_id_list) {
 *board_count = 1;
-*(board_id_list + 1 * (0)) = 0;
+*board_id_list = 0;
 return 1 ;
 }
 public override void chk_envi () {
