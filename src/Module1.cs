@@ -178,10 +178,8 @@ internal class Module1
 
 	internal static uint mky46_inv_cal(byte inverse, uint mky46_dio)
 	{
-		ushort nibble;
-		uint result;
-		result = 0u;
-		nibble = 0;
+		ushort nibble = 0;
+		uint result = 0u;
 		// Eight passes cover all 32 bits of the uint and use every bit of the byte inverse, so no
 		// nibble and no inverse bit is ever left out.
 		while (nibble < 8)
